@@ -20,7 +20,6 @@ using NAudio.Wave;
 using BrariTo;
 using BrariTo.AudioConverter.Net;
 using SRTPReplay;
-using WCFShared.Replay;
 
 namespace ReplayClasses
 {
@@ -2121,7 +2120,7 @@ namespace ReplayClasses
                 decoder = ConverterFactory.CreateAudioConverter((byte) RB_PPDT_RTP);
                 audioConverters.AddForParty(decoder, party);
             }
-            decoder.InputData(InputDataType.RB_PPDT_RTPPAYLOADMAP, buffer, (uint) buffer.Length);
+            decoder.InputData(InputDataType.Attributes, buffer, (uint) buffer.Length);
         }
 
         private void WriteStructureToStream<T>( T obj, ref MemoryStream memStream ) where T : struct

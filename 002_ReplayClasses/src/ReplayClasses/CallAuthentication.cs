@@ -117,7 +117,7 @@ namespace ReplayClasses
             {
                 if (Data.Signature() != Data.HashedSignature)
                 { // can be quit now, as there are calls with authentication, but status is invalid
-                    AuthenticationStatus = bSuppressedAudioFound ? CallAuthenticationStatus.Suppressed : CallAuthenticationStatus.Invalid;
+                    AuthenticationStatus = bSuppressedAudioFound ? CallAuthenticationStatus.AudioSuppressed : CallAuthenticationStatus.Invalid;
                     return; // Invalid
                 }
             }

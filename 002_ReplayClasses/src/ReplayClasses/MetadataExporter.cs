@@ -85,7 +85,7 @@ namespace ReplayClasses
                 else if (exportOptions.Authentication.AuthenticationStatus == CallAuthenticationStatus.Invalid)
                 {
                     if (exportOptions.IsCompressedNasCall
-                        && exportOptions.Authentication.GetCallSignatureType(0) == AuthenticationType.NetioSignatureType)
+                        && exportOptions.Authentication.GetCallSignatureType(0) == REPLAY_AUTH_SIG_TYPE.SIG_NAS_COMPRESS)
                     {
                         // The NE8410 utility was used to compress an NAS call, applying the protective mute
                         metadataTextFile.WriteLine(resourceManager.GetString("IDS_CALL_EXPORT_PARTIAL_COMP", cultureInfo));

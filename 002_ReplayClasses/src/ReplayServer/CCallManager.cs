@@ -10,6 +10,7 @@ using System.ComponentModel;
 using System.ServiceModel;
 using System.Globalization;
 using ReplayPlugin;
+using WaveOut = ReplayPlugin.WaveOut;
 using ReplayPlugin.Classes;
 using MotorolaAstroP25Replay;
 using WorkspaceManager;

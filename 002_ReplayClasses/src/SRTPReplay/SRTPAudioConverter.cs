@@ -36,7 +36,7 @@ namespace SRTPReplay
             uint inputLength = (uint)_decoder.Decrypt(decryptedData);
             // dataType and dataLength are ignored. The whole span is decrypted and always passed
             // on as audio.
-            return _converter.InputData(InputDataType.Audio, decryptedData, inputLength);
+            return _converter.InputData(InputDataType.RTP, decryptedData, inputLength);
         }
 
         public uint GetNumberOfAvailableSamples()

@@ -1,0 +1,37 @@
+#!/bin/bash
+# Starts the Replay Server under mono-service, together with the stand-ins it needs: the recorder
+# stand-in (plain on RECORDER_PORT, TLS on RECORDER_TLS_PORT, both serving the calls stored in
+# RECORDER_CALLS, the TLS one also hosting the transcoder stand-in) and the native libraries of
+# stubs/native. Build first with 'make build'. Stop with Ctrl-C or SIGTERM to the process group.
+set -e
+cd "$(dirname "$0")"
+ROOT=$PWD
+RUN=${REPLAY_RUN:-$ROOT/run}
+RECORDER_PORT=${RECORDER_PORT:-8090}
+RECORDER_TLS_PORT=${RECORDER_TLS_PORT:-8091}
+RECORDER_CALLS=${RECORDER_CALLS:-$RUN/calls}
+SERVER=$ROOT/002_ReplayClasses/bin/Release/net48
+
+export MONO_IOMAP=all
+export LD_LIBRARY_PATH=$ROOT/stubs/native/build${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}
+mkdir -p "$RUN" "$RECORDER_CALLS"
+
+# A self-signed certificate for localhost, trusted by Mono, for the https listener and the recorder
+if [ ! -f "$RUN/localhost.pfx" ]; then
+    openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj /CN=localhost \
+        -addext subjectAltName=DNS:localhost -keyout "$RUN/localhost.key" -out "$RUN/localhost.pem" 2>/dev/null
+    openssl pkcs12 -export -passout pass: -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1 \
+        -inkey "$RUN/localhost.key" -in "$RUN/localhost.pem" -out "$RUN/localhost.pfx"
+fi
+cert-sync --quiet --user "$RUN/localhost.pem"
+
+# Mono's HttpListener takes the certificate of an https port from ~/.config/.mono/httplistener
+HTTPS_PORT=$(sed -n 's/.*key="httpsport" value="\([0-9]*\)".*/\1/p' "$SERVER/ReplayServer.exe.config")
+LISTENER=${XDG_CONFIG_HOME:-$HOME/.config}/.mono/httplistener
+if [ ! -f "$LISTENER/${HTTPS_PORT:-8443}.cer" ]; then
+    mkdir -p "$LISTENER"
+    openssl x509 -in "$RUN/localhost.pem" -outform DER -out "$LISTENER/${HTTPS_PORT:-8443}.cer"
+    openssl rsa -in "$RUN/localhost.key" -outform PVK -pvk-none -out "$LISTENER/${HTTPS_PORT:-8443}.pvk" 2>/dev/null
+fi
+
+exec mono-service --no-daemon -l:"$RUN/ReplayServer.lock" -d:"$SERVER" "$SERVER/ReplayServer.exe"
