@@ -16,22 +16,27 @@ export MONO_IOMAP=all
 export LD_LIBRARY_PATH=$ROOT/stubs/native/build${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}
 mkdir -p "$RUN" "$RECORDER_CALLS"
 
-# A self-signed certificate for localhost, trusted by Mono, for the https listener and the recorder
-if [ ! -f "$RUN/localhost.pfx" ]; then
-    openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj /CN=localhost \
-        -addext subjectAltName=DNS:localhost -keyout "$RUN/localhost.key" -out "$RUN/localhost.pem" 2>/dev/null
-    openssl pkcs12 -export -passout pass: -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1 \
-        -inkey "$RUN/localhost.key" -in "$RUN/localhost.pem" -out "$RUN/localhost.pfx"
-fi
-cert-sync --quiet --user "$RUN/localhost.pem"
-
-# Mono's HttpListener takes the certificate of an https port from ~/.config/.mono/httplistener
+# A self-signed certificate for localhost, trusted by Mono, for the https listener and the recorder.
+# Mono's HttpListener takes the certificate of an https port from ~/.config/.mono/httplistener.
+CERTS=${XDG_CONFIG_HOME:-$HOME/.config}/.mono/httplistener
 HTTPS_PORT=$(sed -n 's/.*key="httpsport" value="\([0-9]*\)".*/\1/p' "$SERVER/ReplayServer.exe.config")
-LISTENER=${XDG_CONFIG_HOME:-$HOME/.config}/.mono/httplistener
-if [ ! -f "$LISTENER/${HTTPS_PORT:-8443}.cer" ]; then
-    mkdir -p "$LISTENER"
-    openssl x509 -in "$RUN/localhost.pem" -outform DER -out "$LISTENER/${HTTPS_PORT:-8443}.cer"
-    openssl rsa -in "$RUN/localhost.key" -outform PVK -pvk-none -out "$LISTENER/${HTTPS_PORT:-8443}.pvk" 2>/dev/null
+HTTPS_PORT=${HTTPS_PORT:-8443}
+mkdir -p "$CERTS"
+if [ ! -f "$CERTS/localhost.pfx" ]; then
+    openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj /CN=localhost \
+        -addext subjectAltName=DNS:localhost -keyout "$CERTS/localhost.key" -out "$CERTS/localhost.pem" 2>/dev/null
+    openssl pkcs12 -export -passout pass: -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1 \
+        -inkey "$CERTS/localhost.key" -in "$CERTS/localhost.pem" -out "$CERTS/localhost.pfx"
+    rm -f "$CERTS/$HTTPS_PORT.cer"
 fi
+if [ ! -f "$CERTS/$HTTPS_PORT.cer" ]; then
+    openssl x509 -in "$CERTS/localhost.pem" -outform DER -out "$CERTS/$HTTPS_PORT.cer"
+    openssl rsa -in "$CERTS/localhost.key" -outform PVK -pvk-none -out "$CERTS/$HTTPS_PORT.pvk" 2>/dev/null
+fi
+cert-sync --quiet --user "$CERTS/localhost.pem"
+
+RECORDER=$ROOT/stubs/Recorder/bin/Release/net48/Recorder.exe
+mono "$RECORDER" serve "$RECORDER_CALLS" "$RECORDER_PORT" &
+mono "$RECORDER" serve "$RECORDER_CALLS" "$RECORDER_TLS_PORT" "$CERTS/localhost.pfx" &
 
 exec mono-service --no-daemon -l:"$RUN/ReplayServer.lock" -d:"$SERVER" "$SERVER/ReplayServer.exe"

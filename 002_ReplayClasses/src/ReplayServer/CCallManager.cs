@@ -1575,6 +1575,14 @@ namespace ReplayServer
 			return bRetVal;
 		}
 
+		/// <summary>
+		/// True until the ProcessCalls thread has finished with the call
+		/// </summary>
+		public bool IsProcessingCalls()
+		{
+			return m_processCalls.IsAlive;
+		}
+
 		public bool IsPreambleAvailable()
 		{
 			bool bRetVal = false;
@@ -2186,12 +2194,14 @@ namespace ReplayServer
             m_waveHdr.szSubChunk2ID = "data";
             m_waveHdr.uiSubChunk2Size = 0;
 
-            //Calculate the file length, we need the same number of bytes for the header (44) and the actual wave
+            //Calculate the file length from the actual wave
             m_waveHdr.uiSubChunk2Size += (UInt32)waveformStream.Length;
             m_waveHdr.uiChunkSize += (UInt32)waveformStream.Length;
-            //Write the wave header stuff.
-            this.WriteWaveHeader(waveformStream);
-            return waveformStream;
+            //Write the wave header stuff, then the wave after it.
+            MemoryStream waveFileStream = new MemoryStream();
+            this.WriteWaveHeader(waveFileStream);
+            waveformStream.CopyTo(waveFileStream);
+            return waveFileStream;
         }
 
         private void WriteWaveHeader(System.IO.Stream fileStream)

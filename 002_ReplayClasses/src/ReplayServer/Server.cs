@@ -92,7 +92,7 @@ namespace ReplayServer
         public Server(string strArguments)
         {
             // Initialise the snychronisation context to the calling thread for later synchronisation.
-            m_syncContext = SynchronizationContext.Current;
+            m_syncContext = SynchronizationContext.Current ?? new SynchronizationContext();
 
             m_lstCallInfo = new List<CCallManager.sCallInfo>();
 
@@ -135,17 +135,21 @@ namespace ReplayServer
 
         public ReplayResponseStream GetAudio()
         {
-            // wait for the complete audio to be converted
+            // wait for the complete audio to be converted, or for the call manager to give up on the call
             do
             {
                 Thread.Sleep(1000);
             }
-            while (!m_CallManager.IsCallComplete());
-
-            Stream fileStream = m_CallManager.GetAudioStream();
+            while (!m_CallManager.IsCallComplete() && m_CallManager.IsProcessingCalls());
 
             // need to retrieve any errors after we have done the replay as we could get authentication errors
-            m_aErrors.AddRange(m_CallManager.m_aErrors);                        
+            m_aErrors.AddRange(m_CallManager.m_aErrors);
+            if (HasErrors())
+            {
+                return default(ReplayResponseStream);
+            }
+
+            Stream fileStream = m_CallManager.GetAudioStream();
 
             SetInfo(string.Format("Responding with audio for call id {0}", m_strItemID));
 
@@ -154,7 +158,7 @@ namespace ReplayServer
 
             m_dictCertificates[m_strItemID] = new Dictionary<string, string>() {
                         { "signature_generated", GetSignatureToDisplay(m_CallManager.GetMD5HashCodes()) },
-                        { "signature", GetSignatureToDisplay(m_CallManager.GetMD5HashCodes()) }
+                        { "signature", GetSignatureToDisplay(m_CallManager.GetCallSignatures()) }
             };
 
             return audio;
@@ -324,6 +328,11 @@ namespace ReplayServer
                     m_Communications.SetPort(m_Communications.SSLPort);
                     m_Communications.UsingSSL = true;
 
+                }
+                else
+                {
+                    // The SSL setting is shared by all requests, so a plain request clears it
+                    m_Communications.UsingSSL = false;
                 }
 
                 m_CultureInfo = GetCultureInfo(m_strLangID);

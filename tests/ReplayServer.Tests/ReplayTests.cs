@@ -1,0 +1,106 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using Xunit;
+
+namespace ReplayServer.Tests
+{
+    /// <summary>
+    /// Replaying calls from the recorder stand-in through the running service
+    /// </summary>
+    [Collection("Server")]
+    public class ReplayTests : IClassFixture<ServerFixture>
+    {
+        private readonly ServerFixture m_fixture;
+
+        public ReplayTests(ServerFixture fixture)
+        {
+            m_fixture = fixture;
+        }
+
+        private static string Address(int port) => "address=localhost:" + port;
+
+        /// <summary>
+        /// Each channel of the replay carries its party's audio, to within u-law's step
+        /// </summary>
+        private static void AssertCarries(short[] expected, short[] channel)
+        {
+            Assert.True(channel.Length >= expected.Length);
+            for (int i = 0; i < expected.Length; i++)
+            {
+                Assert.InRange(channel[i], expected[i] - Math.Abs(expected[i]) / 16 - 8, expected[i] + Math.Abs(expected[i]) / 16 + 8);
+            }
+
+            Assert.All(channel.Skip(expected.Length), sample => Assert.Equal(0, sample));
+        }
+
+        [Fact]
+        public void TwoPartyCallReplaysToAStereoWave()
+        {
+            short[] local = ServerFixture.Tone(440, 2.5);
+            short[] remote = ServerFixture.Tone(1000, 2.5, 12000);
+            m_fixture.Record("record", m_fixture.Calls, "1001", m_fixture.WriteWave("1001.wav", local, remote));
+
+            foreach (string connection in new[] { Address(ServerFixture.RecorderTlsPort) + "+sslconnection=1", Address(ServerFixture.RecorderPort) })
+            {
+                var (status, body) = ServerFixture.Replay(connection, "sessionid=S", "itemid=1001_2026121310000000", "databaseid=1");
+                Assert.Equal(200, status);
+                short[][] channels = ServerFixture.Channels(body);
+                AssertCarries(local, channels[0]);
+                AssertCarries(remote, channels[1]);
+            }
+        }
+
+        [Fact]
+        public void FailingCallsAnswerTheirErrors()
+        {
+            void AssertErrors(string expected, params string[] arguments)
+            {
+                var (status, body) = ServerFixture.Replay(arguments);
+                Assert.Equal(500, status);
+                Assert.Equal("{\"errors\":[" + expected + "]}", Encoding.UTF8.GetString(body));
+            }
+
+            AssertErrors("\"The call is not available for replay.\"", Address(ServerFixture.RecorderPort), "sessionid=S", "itemid=1002_1", "databaseid=1");
+
+            File.WriteAllText(Path.Combine(m_fixture.Calls, "1003.status"), "8");
+            AssertErrors("\"The recorder is not licensed.\\n\\nPlease contact your system administrator.\"", Address(ServerFixture.RecorderPort), "sessionid=S", "itemid=1003_1", "databaseid=1");
+            File.WriteAllText(Path.Combine(m_fixture.Calls, "1003.status"), "4");
+            AssertErrors("\"Your login has expired. Please log in again.\"", Address(ServerFixture.RecorderPort), "sessionid=S", "itemid=1003_1", "databaseid=1");
+
+            // Nothing listens on port 1: the call ends with the communication error
+            AssertErrors("\"There was an error communicating with the recorder.\"", "address=localhost:1", "sessionid=S", "itemid=1002_1", "databaseid=1");
+
+            AssertErrors("\"Too many calls were selected for replay (4, 3).\",\"Ignoring request\"", "error", "4", "3");
+        }
+
+        [Fact]
+        public void SignaturesOfAReplayedCall()
+        {
+            var (status, body) = ServerProcess.Get($"http://localhost:{ServerProcess.HttpPort}/signature/?itemid=1004_1");
+            Assert.Equal(500, status);
+            Assert.Equal("{\"errors\":[\"Error retrieving certificate values\"]}", Encoding.UTF8.GetString(body));
+
+            string wave = m_fixture.WriteWave("1004.wav", ServerFixture.Tone(300, 1), ServerFixture.Tone(500, 1));
+            m_fixture.Record("record", m_fixture.Calls, "1004", wave);
+            m_fixture.Record("record", m_fixture.Calls, "1005", wave);
+            // 1005 is altered after recording: its last audio byte no longer matches its signature
+            string altered = Path.Combine(m_fixture.Calls, "1005");
+            byte[] call = File.ReadAllBytes(altered);
+            call[call.Length - 7] ^= 0x55;
+            File.WriteAllBytes(altered, call);
+
+            foreach (string item in new[] { "1004", "1005" })
+            {
+                Assert.Equal(200, ServerFixture.Replay(Address(ServerFixture.RecorderPort), "sessionid=S", $"itemid={item}_1", "databaseid=1").status);
+                (status, body) = ServerProcess.Get($"http://localhost:{ServerProcess.HttpPort}/signature/?itemid={item}_1");
+                Assert.Equal(200, status);
+                string[] parts = Encoding.UTF8.GetString(body).Split('"');
+                Assert.Equal(new[] { "signature_generated", "signature" }, new[] { parts[1], parts[5] });
+                Assert.Matches("^[0-9A-F]{32}$", parts[3]);
+                Assert.Equal(item == "1004", parts[3] == parts[7]);
+            }
+        }
+    }
+}
