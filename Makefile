@@ -2,7 +2,7 @@
 # make start: builds, then starts the Replay Server under mono-service with its stand-ins (start.sh).
 
 NATIVE := stubs/native/build
-LIBRARIES := $(NATIVE)/libBrariTo.AudioConverter.so
+LIBRARIES := $(NATIVE)/libBrariTo.AudioConverter.so $(NATIVE)/libkernel32.so
 
 export MONO_IOMAP := all
 export LD_LIBRARY_PATH := $(CURDIR)/$(NATIVE)$(if $(LD_LIBRARY_PATH),:$(LD_LIBRARY_PATH))
@@ -12,9 +12,9 @@ export LD_LIBRARY_PATH := $(CURDIR)/$(NATIVE)$(if $(LD_LIBRARY_PATH),:$(LD_LIBRA
 build: $(LIBRARIES)
 	dotnet build ReplayServer.sln -c Release
 
-$(NATIVE)/libBrariTo.AudioConverter.so: stubs/native/AudioConverter.c
+$(NATIVE)/lib%.so: stubs/native/%.c
 	mkdir -p $(NATIVE)
-	gcc -std=gnu11 -Wall -Wextra -O2 -shared -fPIC -o $@ $<
+	gcc -std=gnu11 -Wall -Wextra -O2 -shared -fPIC -o $@ $< $(LDLIBS)
 
 test: build
 	dotnet test ReplayServer.sln -c Release --no-build

@@ -26,6 +26,8 @@ namespace Recorder
         private const uint ChunkError = 0x00;
         private const uint ChunkCallStatus = 0x01;
         private const uint ChunkCallData = 0x02;
+        private const uint ChunkWorkspaceStatus = 0x16;
+        private const uint ChunkHiddenDbFieldIds = 0x20;
         private const uint ChunkQuantifyDirectory = 29;
         private const uint ChunkAudioDurationModifier = 37;
         private const ushort InProgress = 0;
@@ -121,6 +123,13 @@ namespace Recorder
                     break;
                 case "getaudiodurationmodifier":
                     WriteChunk(stream, ChunkAudioDurationModifier, BitConverter.GetBytes(0));
+                    break;
+                case "gethiddendbfieldids":
+                    WriteChunk(stream, ChunkHiddenDbFieldIds, BitConverter.GetBytes(0u));
+                    break;
+                case "status":
+                    // No workspace operation is in progress
+                    WriteChunk(stream, ChunkWorkspaceStatus, BitConverter.GetBytes(0u));
                     break;
                 case "getcalldatareplay":
                     ServeCall(stream, item);

@@ -21,20 +21,6 @@ namespace ReplayServer.Tests
 
         private static string Address(int port) => "address=localhost:" + port;
 
-        /// <summary>
-        /// Each channel of the replay carries its party's audio, to within u-law's step
-        /// </summary>
-        private static void AssertCarries(short[] expected, short[] channel)
-        {
-            Assert.True(channel.Length >= expected.Length);
-            for (int i = 0; i < expected.Length; i++)
-            {
-                Assert.InRange(channel[i], expected[i] - Math.Abs(expected[i]) / 16 - 8, expected[i] + Math.Abs(expected[i]) / 16 + 8);
-            }
-
-            Assert.All(channel.Skip(expected.Length), sample => Assert.Equal(0, sample));
-        }
-
         [Fact]
         public void TwoPartyCallReplaysToAStereoWave()
         {
@@ -47,8 +33,8 @@ namespace ReplayServer.Tests
                 var (status, body) = ServerFixture.Replay(connection, "sessionid=S", "itemid=1001_2026121310000000", "databaseid=1");
                 Assert.Equal(200, status);
                 short[][] channels = ServerFixture.Channels(body);
-                AssertCarries(local, channels[0]);
-                AssertCarries(remote, channels[1]);
+                ServerFixture.AssertCarries(local, channels[0]);
+                ServerFixture.AssertCarries(remote, channels[1]);
             }
         }
 

@@ -103,6 +103,20 @@ namespace ReplayServer.Tests
             }
         }
 
+        /// <summary>
+        /// Each channel of the replay carries its party's audio, to within u-law's step
+        /// </summary>
+        public static void AssertCarries(short[] expected, short[] channel)
+        {
+            Assert.True(channel.Length >= expected.Length);
+            for (int i = 0; i < expected.Length; i++)
+            {
+                Assert.InRange(channel[i], expected[i] - Math.Abs(expected[i]) / 16 - 8, expected[i] + Math.Abs(expected[i]) / 16 + 8);
+            }
+
+            Assert.All(channel.Skip(expected.Length), sample => Assert.Equal(0, sample));
+        }
+
         public void Dispose()
         {
             m_server.Dispose();
