@@ -61,6 +61,7 @@ namespace Recorder
         public const int SampleRate = 8000;
         public const int PacketSamples = 160;
         private const ushort ReplayVersion = 4;
+        private const ushort LiveAcquireVersion = 7;
         private const uint RdtAuthentication = 1;
         private const uint DeviceId = 1;
 
@@ -83,6 +84,30 @@ namespace Recorder
         {
             DateTime now = DateTime.UtcNow;
             return now.AddTicks(-(now.Ticks % TimeSpan.TicksPerSecond));
+        }
+
+        /// <summary>
+        /// A live item: the calls of the WAV files one after the other, a second apart
+        /// </summary>
+        public static byte[] LiveFromWaves(string[] wavePaths)
+        {
+            DateTime start = StartTime();
+            var frames = new List<Frame>();
+            int maxParties = 1;
+            for (uint call = 1; call <= wavePaths.Length; call++)
+            {
+                short[][] parties = ReadParties(wavePaths[call - 1]);
+                maxParties = Math.Max(maxParties, parties.Length);
+                frames.AddRange(AudioFrames(call, start, parties, ULaw, (party, block) => block.Select(MuLawEncoder.LinearToMuLawSample).ToArray()));
+                start = start.AddSeconds(Math.Ceiling((double)parties[0].Length / SampleRate) + 1);
+            }
+
+            var file = new MemoryStream();
+            var writer = new BinaryWriter(file);
+            writer.Write(LiveAcquireVersion);
+            writer.Write((byte)maxParties);
+            frames.ForEach(frame => frame.WriteTo(writer, true));
+            return file.ToArray();
         }
 
         public static short[][] ReadParties(string wavePath)

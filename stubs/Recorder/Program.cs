@@ -4,6 +4,7 @@
 // hosts the stand-in for the P25 transcoder device (Transcoder.cs).
 using System;
 using System.IO;
+using System.Linq;
 using System.Security.Cryptography.X509Certificates;
 
 namespace Recorder
@@ -12,7 +13,8 @@ namespace Recorder
     {
         private const string Usage =
             "Recorder.exe serve <calls folder> <port> [<certificate.pfx>]\n" +
-            "Recorder.exe record <calls folder> <item id> <call.wav>";
+            "Recorder.exe record <calls folder> <item id> <call.wav>\n" +
+            "Recorder.exe record-live <calls folder> <item id> <call.wav>...";
 
         private static int Main(string[] args)
         {
@@ -26,6 +28,9 @@ namespace Recorder
                         return 0;
                     case "record" when args.Length == 4:
                         File.WriteAllBytes(Path.Combine(args[1], args[2]), CallWriter.FromWave(args[3]));
+                        return 0;
+                    case "record-live" when args.Length >= 4:
+                        File.WriteAllBytes(Path.Combine(args[1], args[2]), CallWriter.LiveFromWaves(args.Skip(3).ToArray()));
                         return 0;
                     default:
                         Console.Error.WriteLine(Usage);

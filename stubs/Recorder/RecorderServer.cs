@@ -26,13 +26,15 @@ namespace Recorder
         private const uint ChunkError = 0x00;
         private const uint ChunkCallStatus = 0x01;
         private const uint ChunkCallData = 0x02;
+        private const uint ChunkLiveAcquireData = 0x0A;
+        private const uint ChunkLiveAcquireStatus = 0x0B;
         private const uint ChunkWorkspaceStatus = 0x16;
         private const uint ChunkHiddenDbFieldIds = 0x20;
         private const uint ChunkQuantifyDirectory = 29;
         private const uint ChunkAudioDurationModifier = 37;
         private const ushort InProgress = 0;
         private const ushort Complete = 1;
-        private const ushort CallNotAvailable = 2;
+        private const ushort CallNotAvailable = 2;  // for a live item: item not available
         private const int MaxChunk = 0x8000;
 
         private readonly string m_calls;
@@ -132,7 +134,10 @@ namespace Recorder
                     WriteChunk(stream, ChunkWorkspaceStatus, BitConverter.GetBytes(0u));
                     break;
                 case "getcalldatareplay":
-                    ServeCall(stream, item);
+                    ServeCall(stream, item, ChunkCallStatus, ChunkCallData);
+                    break;
+                case "getliveacquiremultiitem":
+                    ServeCall(stream, item, ChunkLiveAcquireStatus, ChunkLiveAcquireData);
                     break;
                 default:
                     WriteChunk(stream, ChunkError, new byte[0]);
@@ -141,29 +146,30 @@ namespace Recorder
         }
 
         /// <summary>
-        /// In progress with the stream version, the replay stream in chunks, complete. An item
-        /// with a "&lt;id&gt;.status" file answers that status instead.
+        /// In progress with the stream version, the replay stream in chunks, complete (for a live
+        /// item the live acquire status and data chunks, whose statuses have the same numbers). An
+        /// item with a "&lt;id&gt;.status" file answers that status instead.
         /// </summary>
-        private void ServeCall(Stream stream, string item)
+        private void ServeCall(Stream stream, string item, uint statusChunk, uint dataChunk)
         {
             string file = CallFile(item);
             string statusFile = file + ".status";
             if (File.Exists(statusFile) || !File.Exists(file))
             {
                 ushort status = File.Exists(statusFile) ? ushort.Parse(File.ReadAllText(statusFile).Trim()) : CallNotAvailable;
-                WriteChunk(stream, ChunkCallStatus, Status(status, 0));
+                WriteChunk(stream, statusChunk, Status(status, 0));
                 return;
             }
 
             byte[] call = File.ReadAllBytes(file);
             ushort version = BitConverter.ToUInt16(call, 0);
-            WriteChunk(stream, ChunkCallStatus, Status(InProgress, version));
+            WriteChunk(stream, statusChunk, Status(InProgress, version));
             for (int offset = 2; offset < call.Length; offset += MaxChunk)
             {
-                WriteChunk(stream, ChunkCallData, call.Skip(offset).Take(MaxChunk).ToArray());
+                WriteChunk(stream, dataChunk, call.Skip(offset).Take(MaxChunk).ToArray());
             }
 
-            WriteChunk(stream, ChunkCallStatus, Status(Complete, version));
+            WriteChunk(stream, statusChunk, Status(Complete, version));
         }
 
         private string CallFile(string item)
