@@ -58,6 +58,7 @@ namespace Recorder
     {
         public static readonly DateTime UnixEpoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
         public const byte ULaw = 2;
+        public const byte Srtp = 27;
         public const int SampleRate = 8000;
         public const int PacketSamples = 160;
         private const ushort ReplayVersion = 4;
@@ -84,6 +85,37 @@ namespace Recorder
         {
             DateTime now = DateTime.UtcNow;
             return now.AddTicks(-(now.Ticks % TimeSpan.TicksPerSecond));
+        }
+
+        /// <summary>
+        /// An SRTP call: RTP u-law packets (one SSRC per party) protected with a new key, which
+        /// is given back as the SDES crypto attribute the recorder hands out
+        /// </summary>
+        public static byte[] SrtpFromWave(string wavePath, out string cryptoAttribute)
+        {
+            short[][] parties = ReadParties(wavePath);
+            DateTime start = StartTime();
+            byte[] masterKeyAndSalt = new byte[30];
+            using (RandomNumberGenerator random = RandomNumberGenerator.Create())
+            {
+                random.GetBytes(masterKeyAndSalt);
+            }
+
+            cryptoAttribute = SrtpProtector.CryptoAttribute(masterKeyAndSalt);
+            var sequences = new ushort[parties.Length];
+            using (var protector = new SrtpProtector(masterKeyAndSalt))
+            {
+                List<Frame> frames = AudioFrames(0, start, parties, Srtp, (party, block) =>
+                {
+                    ushort sequence = sequences[party]++;
+                    uint timestamp = (uint)(sequence * PacketSamples);
+                    byte[] header = { 0x80, 0, (byte)(sequence >> 8), (byte)sequence,
+                        (byte)(timestamp >> 24), (byte)(timestamp >> 16), (byte)(timestamp >> 8), (byte)timestamp,
+                        0x5E, 0xC0, 0x00, (byte)party };
+                    return protector.Protect(header.Concat(block.Select(MuLawEncoder.LinearToMuLawSample)).ToArray());
+                });
+                return Version4(start, parties[0].Length * 1000 / SampleRate, parties.Length, frames);
+            }
         }
 
         /// <summary>

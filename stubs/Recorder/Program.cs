@@ -14,7 +14,8 @@ namespace Recorder
         private const string Usage =
             "Recorder.exe serve <calls folder> <port> [<certificate.pfx>]\n" +
             "Recorder.exe record <calls folder> <item id> <call.wav>\n" +
-            "Recorder.exe record-live <calls folder> <item id> <call.wav>...";
+            "Recorder.exe record-live <calls folder> <item id> <call.wav>...\n" +
+            "Recorder.exe record-srtp <calls folder> <item id> <call.wav>";
 
         private static int Main(string[] args)
         {
@@ -31,6 +32,10 @@ namespace Recorder
                         return 0;
                     case "record-live" when args.Length >= 4:
                         File.WriteAllBytes(Path.Combine(args[1], args[2]), CallWriter.LiveFromWaves(args.Skip(3).ToArray()));
+                        return 0;
+                    case "record-srtp" when args.Length == 4:
+                        File.WriteAllBytes(Path.Combine(args[1], args[2]), CallWriter.SrtpFromWave(args[3], out string key));
+                        File.WriteAllText(Path.Combine(args[1], args[2] + ".key"), key);
                         return 0;
                     default:
                         Console.Error.WriteLine(Usage);

@@ -30,6 +30,8 @@ namespace Recorder
         private const uint ChunkLiveAcquireStatus = 0x0B;
         private const uint ChunkWorkspaceStatus = 0x16;
         private const uint ChunkHiddenDbFieldIds = 0x20;
+        private const uint ChunkSrtpEncryptionKey = 0x21;
+        private const uint SrtpKeyErrorDbAccess = 1;
         private const uint ChunkQuantifyDirectory = 29;
         private const uint ChunkAudioDurationModifier = 37;
         private const ushort InProgress = 0;
@@ -135,6 +137,14 @@ namespace Recorder
                     break;
                 case "getcalldatareplay":
                     ServeCall(stream, item, ChunkCallStatus, ChunkCallData);
+                    break;
+                case "getsrtpkey":
+                    // A status, then the key or the error text
+                    string keyFile = CallFile(item) + ".key";
+                    byte[] key = File.Exists(keyFile)
+                        ? BitConverter.GetBytes(0u).Concat(Encoding.UTF8.GetBytes(File.ReadAllText(keyFile).Trim())).ToArray()
+                        : BitConverter.GetBytes(SrtpKeyErrorDbAccess).Concat(Encoding.UTF8.GetBytes("no key is stored for item " + item)).ToArray();
+                    WriteChunk(stream, ChunkSrtpEncryptionKey, key);
                     break;
                 case "getliveacquiremultiitem":
                     ServeCall(stream, item, ChunkLiveAcquireStatus, ChunkLiveAcquireData);
