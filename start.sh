@@ -39,4 +39,9 @@ RECORDER=$ROOT/stubs/Recorder/bin/Release/net48/Recorder.exe
 mono "$RECORDER" serve "$RECORDER_CALLS" "$RECORDER_PORT" &
 mono "$RECORDER" serve "$RECORDER_CALLS" "$RECORDER_TLS_PORT" "$CERTS/localhost.pfx" &
 
-exec mono-service --no-daemon -l:"$RUN/ReplayServer.lock" -d:"$SERVER" "$SERVER/ReplayServer.exe"
+# A lock left by a service that ended without stopping would keep mono-service from starting
+LOCK=$RUN/ReplayServer.lock
+if [ -f "$LOCK" ] && ! kill -0 "$(cat "$LOCK")" 2>/dev/null; then
+    rm -f "$LOCK"
+fi
+exec mono-service --no-daemon -l:"$LOCK" -d:"$SERVER" "$SERVER/ReplayServer.exe"

@@ -59,6 +59,7 @@ namespace Recorder
         public static readonly DateTime UnixEpoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
         public const byte ULaw = 2;
         public const byte Srtp = 27;
+        public const byte Imbe = 20;
         public const int SampleRate = 8000;
         public const int PacketSamples = 160;
         private const ushort ReplayVersion = 4;
@@ -116,6 +117,43 @@ namespace Recorder
                 });
                 return Version4(start, parties[0].Length * 1000 / SampleRate, parties.Length, frames);
             }
+        }
+
+        /// <summary>
+        /// A P25 call: IMBE packets of 33 bytes, each 60 ms of audio as three 11-byte blocks that
+        /// hold the frequency and amplitude of 20 ms (the transcoder stand-in's own vocoder)
+        /// </summary>
+        public static byte[] P25FromWave(string wavePath)
+        {
+            short[][] parties = ReadParties(wavePath);
+            DateTime start = StartTime();
+            var frames = new List<Frame> { new Frame { Flags = Frame.First, DataType = Imbe } };
+            for (int party = 0; party < parties.Length; party++)
+            {
+                var frame = new Frame { Flags = (byte)party, DataType = Imbe };
+                for (int sample = 0; sample < parties[party].Length; sample += 3 * PacketSamples)
+                {
+                    byte[] packet = new byte[3 * Transcoder.BlockBytes];
+                    for (int block = 0; block < 3; block++)
+                    {
+                        short[] samples = parties[party].Skip(sample + block * PacketSamples).Take(PacketSamples).ToArray();
+                        int crossings = samples.Zip(samples.Skip(1), (a, b) => (a < 0) != (b < 0) ? 1 : 0).Sum();
+                        int frequency = crossings * SampleRate / 2 / PacketSamples;
+                        int amplitude = samples.Length > 0 ? samples.Max(s => Math.Abs((int)s)) : 0;
+                        packet[block * Transcoder.BlockBytes] = (byte)(frequency >> 8);
+                        packet[block * Transcoder.BlockBytes + 1] = (byte)frequency;
+                        packet[block * Transcoder.BlockBytes + 2] = (byte)(amplitude >> 8);
+                        packet[block * Transcoder.BlockBytes + 3] = (byte)amplitude;
+                    }
+
+                    frame.AddPacket(start.AddMilliseconds(sample * 1000 / SampleRate), packet);
+                }
+
+                frames.Add(frame);
+            }
+
+            frames.Add(new Frame { Flags = (byte)(Frame.Last | (parties.Length - 1)), DataType = Imbe });
+            return Version4(start, parties[0].Length * 1000 / SampleRate, parties.Length, frames);
         }
 
         /// <summary>

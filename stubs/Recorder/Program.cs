@@ -15,7 +15,8 @@ namespace Recorder
             "Recorder.exe serve <calls folder> <port> [<certificate.pfx>]\n" +
             "Recorder.exe record <calls folder> <item id> <call.wav>\n" +
             "Recorder.exe record-live <calls folder> <item id> <call.wav>...\n" +
-            "Recorder.exe record-srtp <calls folder> <item id> <call.wav>";
+            "Recorder.exe record-srtp <calls folder> <item id> <call.wav>\n" +
+            "Recorder.exe record-p25 <calls folder> <item id> <call.wav>";
 
         private static int Main(string[] args)
         {
@@ -36,6 +37,9 @@ namespace Recorder
                     case "record-srtp" when args.Length == 4:
                         File.WriteAllBytes(Path.Combine(args[1], args[2]), CallWriter.SrtpFromWave(args[3], out string key));
                         File.WriteAllText(Path.Combine(args[1], args[2] + ".key"), key);
+                        return 0;
+                    case "record-p25" when args.Length == 4:
+                        File.WriteAllBytes(Path.Combine(args[1], args[2]), CallWriter.P25FromWave(args[3]));
                         return 0;
                     default:
                         Console.Error.WriteLine(Usage);

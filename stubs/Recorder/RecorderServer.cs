@@ -83,6 +83,12 @@ namespace Recorder
                     }
 
                     string path = requestLine[1];
+                    if (path.StartsWith("/audiotranscoderservice"))
+                    {
+                        Transcoder.Serve(stream, headers, m_calls);
+                        return;
+                    }
+
                     int length = headers.TryGetValue("Content-Length", out string value) ? int.Parse(value) : 0;
                     ReadExactly(stream, length);
                     NameValueCollection query = HttpUtility.ParseQueryString(path.Contains("?") ? path.Substring(path.IndexOf('?')) : "");
@@ -90,8 +96,9 @@ namespace Recorder
                     Answer(stream, query);
                 }
             }
-            catch (Exception e) when (e is IOException || e is AuthenticationException || e is SocketException)
+            catch (Exception e)
             {
+                // A request it can't read ends its connection, not the stand-in
                 Log("connection ended: {0}", e.Message);
             }
         }

@@ -1,5 +1,7 @@
+using System;
 using System.IO;
 using System.Linq;
+using System.Text;
 using Xunit;
 
 namespace ReplayServer.Tests
@@ -34,6 +36,35 @@ namespace ReplayServer.Tests
             srtp = ServerFixture.Replay("address=localhost:" + ServerFixture.RecorderPort, "sessionid=S", "itemid=6002_1", "databaseid=1");
             Assert.Equal(200, srtp.status);
             Assert.All(ServerFixture.Channels(srtp.body), channel => Assert.All(channel, sample => Assert.Equal(0, sample)));
+        }
+
+        [Fact]
+        public void P25CallDecodesThroughTheTranscoderThenTheCache()
+        {
+            // A call id of its own, so that no earlier run's cache file answers for it
+            string item = new Random().Next(1000000, 9999999).ToString();
+            string wave = m_fixture.WriteWave("p25.wav", ServerFixture.Tone(440, 1.2));
+            m_fixture.Record("record-p25", m_fixture.Calls, item, wave);
+            string transcoded = Path.Combine(m_fixture.Calls, "transcoded");
+
+            var first = ServerFixture.Replay("address=localhost:" + ServerFixture.RecorderTlsPort, "sslconnection=1", "sessionid=S", $"itemid={item}_1", "databaseid=1");
+            Assert.Equal(200, first.status);
+            short[] local = ServerFixture.Channels(first.body)[0];
+            // 20 blocks of 60 ms, decoded by the transcoder stand-in to tones near 440 Hz
+            Assert.Equal(20, int.Parse(File.ReadAllText(transcoded)));
+            Assert.InRange(local.Count(sample => sample != 0), 19 * 480, 20 * 480);
+            int crossings = local.Take(8000).Zip(local.Skip(1), (a, b) => (a < 0) != (b < 0) ? 1 : 0).Sum();
+            Assert.InRange(crossings / 2, 400, 460);
+
+            var second = ServerFixture.Replay("address=localhost:" + ServerFixture.RecorderTlsPort, "sslconnection=1", "sessionid=S", $"itemid={item}_1", "databaseid=1");
+            Assert.Equal(first.body, second.body);
+            Assert.Equal(20, int.Parse(File.ReadAllText(transcoded)));
+
+            // Through the plain recorder no transcoder answers: the replay stops with the error
+            m_fixture.Record("record-p25", m_fixture.Calls, item + "1", wave);
+            var unreachable = ServerFixture.Replay("address=localhost:" + ServerFixture.RecorderPort, "sessionid=S", $"itemid={item}1_1", "databaseid=1");
+            Assert.Equal(500, unreachable.status);
+            Assert.Equal("{\"errors\":[\"There are not enough audio decoding resources available to replay this call.\\n\\nPlease try again later.\"]}", Encoding.UTF8.GetString(unreachable.body));
         }
     }
 }

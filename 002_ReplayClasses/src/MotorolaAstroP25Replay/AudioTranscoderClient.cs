@@ -86,7 +86,16 @@ namespace MotorolaAstroP25Replay
 
         private bool IsSessionIdValid()
         {
-            return Service.IsSessionValid(sessionId);
+            try
+            {
+                return Service.IsSessionValid(sessionId);
+            }
+            catch (Exception ex)
+            {
+                // A service that can't be reached holds no valid session
+                Log.InfoFormat("Unable to reach the audio transcoder service: {0}", ex.Message);
+                return false;
+            }
         }
 
         private void OpenDecodingSession()

@@ -2161,6 +2161,11 @@ namespace ReplayClasses
             {
                 converter.InputData((InputDataType)(byte)m_uiDataType, byFrameBuffer, (uint)byFrameBuffer.Length);
             }
+            catch (AudioTranscodingServiceNoResourceException)
+            {
+                // No decoding session could be had: the call manager stops the download and says so
+                throw;
+            }
             catch (Exception x)
             {
                 log.Warn( "Error processing audio packet", x );
