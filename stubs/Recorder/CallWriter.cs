@@ -60,6 +60,7 @@ namespace Recorder
         public const byte ULaw = 2;
         public const byte Srtp = 27;
         public const byte Imbe = 20;
+        public const byte Sms = 18;
         public const int SampleRate = 8000;
         public const int PacketSamples = 160;
         private const ushort ReplayVersion = 4;
@@ -154,6 +155,18 @@ namespace Recorder
 
             frames.Add(new Frame { Flags = (byte)(Frame.Last | (parties.Length - 1)), DataType = Imbe });
             return Version4(start, parties[0].Length * 1000 / SampleRate, parties.Length, frames);
+        }
+
+        /// <summary>
+        /// An SMS item: one frame whose packet carries the text
+        /// </summary>
+        public static byte[] SmsItem(string text)
+        {
+            DateTime start = StartTime();
+            var message = new Frame { DataType = Sms };
+            message.AddPacket(start, Encoding.UTF8.GetBytes(text));
+            var frames = new List<Frame> { new Frame { Flags = Frame.First, DataType = Sms }, message, new Frame { Flags = Frame.Last, DataType = Sms } };
+            return Version4(start, 1000, 1, frames);
         }
 
         /// <summary>

@@ -16,7 +16,8 @@ namespace Recorder
             "Recorder.exe record <calls folder> <item id> <call.wav>\n" +
             "Recorder.exe record-live <calls folder> <item id> <call.wav>...\n" +
             "Recorder.exe record-srtp <calls folder> <item id> <call.wav>\n" +
-            "Recorder.exe record-p25 <calls folder> <item id> <call.wav>";
+            "Recorder.exe record-p25 <calls folder> <item id> <call.wav>\n" +
+            "Recorder.exe record-sms <calls folder> <item id> <text>";
 
         private static int Main(string[] args)
         {
@@ -40,6 +41,9 @@ namespace Recorder
                         return 0;
                     case "record-p25" when args.Length == 4:
                         File.WriteAllBytes(Path.Combine(args[1], args[2]), CallWriter.P25FromWave(args[3]));
+                        return 0;
+                    case "record-sms" when args.Length == 4:
+                        File.WriteAllBytes(Path.Combine(args[1], args[2]), CallWriter.SmsItem(args[3]));
                         return 0;
                     default:
                         Console.Error.WriteLine(Usage);

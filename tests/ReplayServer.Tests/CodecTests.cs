@@ -66,5 +66,20 @@ namespace ReplayServer.Tests
             Assert.Equal(500, unreachable.status);
             Assert.Equal("{\"errors\":[\"There are not enough audio decoding resources available to replay this call.\\n\\nPlease try again later.\"]}", Encoding.UTF8.GetString(unreachable.body));
         }
+    
+        [Fact]
+        public void SmsItemIsSpoken()
+        {
+            m_fixture.Record("record-sms", m_fixture.Calls, "9001", "Meet me at the north gate at nine tonight.");
+
+            var (status, body) = ServerFixture.Replay("address=localhost:" + ServerFixture.RecorderPort, "sessionid=S", "itemid=9001_1", "databaseid=1");
+            Assert.Equal(200, status);
+            short[] local = ServerFixture.Channels(body)[0];
+            int first = Array.FindIndex(local, sample => Math.Abs((int)sample) > 500);
+            int last = Array.FindLastIndex(local, sample => Math.Abs((int)sample) > 500);
+            // Eight words take one to five seconds to say
+            Assert.InRange(last - first, 8000, 5 * 8000);
+            Assert.True(local.Skip(first).Take(last - first).Count(sample => Math.Abs((int)sample) > 500) > (last - first) / 10);
+        }
     }
 }
