@@ -66,7 +66,7 @@ namespace ReplayServer.Tests
             Assert.Equal(500, unreachable.status);
             Assert.Equal("{\"errors\":[\"There are not enough audio decoding resources available to replay this call.\\n\\nPlease try again later.\"]}", Encoding.UTF8.GetString(unreachable.body));
         }
-    
+
         [Fact]
         public void SmsItemIsSpoken()
         {
