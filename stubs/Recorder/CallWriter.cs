@@ -76,7 +76,7 @@ namespace Recorder
         {
             short[][] parties = ReadParties(wavePath);
             DateTime start = StartTime();
-            List<Frame> frames = AudioFrames(0, start, parties, ULaw, (party, block) => block.Select(MuLawEncoder.LinearToMuLawSample).ToArray());
+            List<Frame> frames = AudioFrames(0, start, parties, ULaw, PacketSamples, ULawPacket);
             return Version4(start, parties[0].Length * 1000 / SampleRate, parties.Length, frames);
         }
 
@@ -107,14 +107,14 @@ namespace Recorder
             var sequences = new ushort[parties.Length];
             using (var protector = new SrtpProtector(masterKeyAndSalt))
             {
-                List<Frame> frames = AudioFrames(0, start, parties, Srtp, (party, block) =>
+                List<Frame> frames = AudioFrames(0, start, parties, Srtp, PacketSamples, (party, block) =>
                 {
                     ushort sequence = sequences[party]++;
                     uint timestamp = (uint)(sequence * PacketSamples);
                     byte[] header = { 0x80, 0, (byte)(sequence >> 8), (byte)sequence,
                         (byte)(timestamp >> 24), (byte)(timestamp >> 16), (byte)(timestamp >> 8), (byte)timestamp,
                         0x5E, 0xC0, 0x00, (byte)party };
-                    return protector.Protect(header.Concat(block.Select(MuLawEncoder.LinearToMuLawSample)).ToArray());
+                    return protector.Protect(header.Concat(ULawPacket(party, block)).ToArray());
                 });
                 return Version4(start, parties[0].Length * 1000 / SampleRate, parties.Length, frames);
             }
@@ -128,32 +128,23 @@ namespace Recorder
         {
             short[][] parties = ReadParties(wavePath);
             DateTime start = StartTime();
-            var frames = new List<Frame> { new Frame { Flags = Frame.First, DataType = Imbe } };
-            for (int party = 0; party < parties.Length; party++)
+            List<Frame> frames = AudioFrames(0, start, parties, Imbe, 3 * PacketSamples, (party, samples) =>
             {
-                var frame = new Frame { Flags = (byte)party, DataType = Imbe };
-                for (int sample = 0; sample < parties[party].Length; sample += 3 * PacketSamples)
+                byte[] packet = new byte[3 * Transcoder.BlockBytes];
+                for (int block = 0; block < 3; block++)
                 {
-                    byte[] packet = new byte[3 * Transcoder.BlockBytes];
-                    for (int block = 0; block < 3; block++)
-                    {
-                        short[] samples = parties[party].Skip(sample + block * PacketSamples).Take(PacketSamples).ToArray();
-                        int crossings = samples.Zip(samples.Skip(1), (a, b) => (a < 0) != (b < 0) ? 1 : 0).Sum();
-                        int frequency = crossings * SampleRate / 2 / PacketSamples;
-                        int amplitude = samples.Length > 0 ? samples.Max(s => Math.Abs((int)s)) : 0;
-                        packet[block * Transcoder.BlockBytes] = (byte)(frequency >> 8);
-                        packet[block * Transcoder.BlockBytes + 1] = (byte)frequency;
-                        packet[block * Transcoder.BlockBytes + 2] = (byte)(amplitude >> 8);
-                        packet[block * Transcoder.BlockBytes + 3] = (byte)amplitude;
-                    }
-
-                    frame.AddPacket(start.AddMilliseconds(sample * 1000 / SampleRate), packet);
+                    short[] blockSamples = samples.Skip(block * PacketSamples).Take(PacketSamples).ToArray();
+                    int crossings = blockSamples.Zip(blockSamples.Skip(1), (a, b) => (a < 0) != (b < 0) ? 1 : 0).Sum();
+                    int frequency = crossings * SampleRate / 2 / PacketSamples;
+                    int amplitude = blockSamples.Length > 0 ? blockSamples.Max(s => Math.Abs((int)s)) : 0;
+                    packet[block * Transcoder.BlockBytes] = (byte)(frequency >> 8);
+                    packet[block * Transcoder.BlockBytes + 1] = (byte)frequency;
+                    packet[block * Transcoder.BlockBytes + 2] = (byte)(amplitude >> 8);
+                    packet[block * Transcoder.BlockBytes + 3] = (byte)amplitude;
                 }
 
-                frames.Add(frame);
-            }
-
-            frames.Add(new Frame { Flags = (byte)(Frame.Last | (parties.Length - 1)), DataType = Imbe });
+                return packet;
+            });
             return Version4(start, parties[0].Length * 1000 / SampleRate, parties.Length, frames);
         }
 
@@ -181,7 +172,7 @@ namespace Recorder
             {
                 short[][] parties = ReadParties(wavePaths[call - 1]);
                 maxParties = Math.Max(maxParties, parties.Length);
-                frames.AddRange(AudioFrames(call, start, parties, ULaw, (party, block) => block.Select(MuLawEncoder.LinearToMuLawSample).ToArray()));
+                frames.AddRange(AudioFrames(call, start, parties, ULaw, PacketSamples, ULawPacket));
                 start = start.AddSeconds(Math.Ceiling((double)parties[0].Length / SampleRate) + 1);
             }
 
@@ -212,11 +203,17 @@ namespace Recorder
             }
         }
 
+        private static byte[] ULawPacket(int party, short[] samples)
+        {
+            return samples.Select(MuLawEncoder.LinearToMuLawSample).ToArray();
+        }
+
         /// <summary>
         /// The frames of a call: an empty first frame, a frame a second for each party, an empty
-        /// last frame. Each 20 ms block of samples becomes one packet payload.
+        /// last frame. Each block of packetSamples samples becomes one packet payload, in the
+        /// frame of the second it starts in.
         /// </summary>
-        public static List<Frame> AudioFrames(uint callId, DateTime start, short[][] parties, byte dataType, Func<int, short[], byte[]> encode)
+        public static List<Frame> AudioFrames(uint callId, DateTime start, short[][] parties, byte dataType, int packetSamples, Func<int, short[], byte[]> encode)
         {
             var frames = new List<Frame> { new Frame { CallId = callId, Flags = Frame.First, DataType = dataType } };
             int length = parties[0].Length;
@@ -225,9 +222,10 @@ namespace Recorder
                 for (int party = 0; party < parties.Length; party++)
                 {
                     var frame = new Frame { CallId = callId, Flags = (byte)party, DataType = dataType };
-                    for (int sample = second * SampleRate; sample < Math.Min(length, (second + 1) * SampleRate); sample += PacketSamples)
+                    int firstSample = (second * SampleRate + packetSamples - 1) / packetSamples * packetSamples;
+                    for (int sample = firstSample; sample < Math.Min(length, (second + 1) * SampleRate); sample += packetSamples)
                     {
-                        short[] block = parties[party].Skip(sample).Take(PacketSamples).ToArray();
+                        short[] block = parties[party].Skip(sample).Take(packetSamples).ToArray();
                         frame.AddPacket(start.AddMilliseconds(sample * 1000 / SampleRate), encode(party, block));
                     }
 
