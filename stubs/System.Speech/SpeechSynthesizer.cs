@@ -45,7 +45,15 @@ namespace System.Speech.Synthesis
             try
             {
                 Run("espeak-ng", $"-v {m_voice} -w \"{speech}\" --stdin", textToSpeak);
-                Run("sox", $"\"{speech}\" -t wav -r 8000 -b 16 -c 2 \"{wave}\"", null);
+                if (new FileInfo(speech).Length > 0)
+                {
+                    Run("sox", $"\"{speech}\" -t wav -r 8000 -b 16 -c 2 \"{wave}\"", null);
+                }
+                else
+                {
+                    // espeak-ng writes no WAV for empty text: like the host, a WAV with no samples
+                    Run("sox", $"-n -t wav -r 8000 -b 16 -c 2 \"{wave}\" trim 0 0", null);
+                }
                 byte[] data = File.ReadAllBytes(wave);
                 m_output?.Write(data, 0, data.Length);
             }

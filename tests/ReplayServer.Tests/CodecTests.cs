@@ -80,6 +80,12 @@ namespace ReplayServer.Tests
             // Eight words take one to five seconds to say
             Assert.InRange(last - first, 8000, 5 * 8000);
             Assert.True(local.Skip(first).Take(last - first).Count(sample => Math.Abs((int)sample) > 500) > (last - first) / 10);
+
+            // An empty SMS is silence
+            m_fixture.Record("record-sms", m_fixture.Calls, "9002", "");
+            (status, body) = ServerFixture.Replay("address=localhost:" + ServerFixture.RecorderPort, "sessionid=S", "itemid=9002_1", "databaseid=1");
+            Assert.Equal(200, status);
+            Assert.All(ServerFixture.Channels(body), channel => Assert.All(channel, sample => Assert.Equal(0, sample)));
         }
     }
 }
