@@ -32,7 +32,6 @@ namespace Recorder
         private const uint ChunkHiddenDbFieldIds = 0x20;
         private const uint ChunkSrtpEncryptionKey = 0x21;
         private const uint SrtpKeyErrorDbAccess = 1;
-        private const uint ChunkQuantifyDirectory = 29;
         private const uint ChunkAudioDurationModifier = 37;
         private const ushort InProgress = 0;
         private const ushort Complete = 1;
@@ -129,9 +128,6 @@ namespace Recorder
             string item = query["itemid"] ?? "";
             switch (action)
             {
-                case "getquantifydirectory":
-                    WriteChunk(stream, ChunkQuantifyDirectory, Encoding.UTF8.GetBytes(m_calls));
-                    break;
                 case "getaudiodurationmodifier":
                     WriteChunk(stream, ChunkAudioDurationModifier, BitConverter.GetBytes(0));
                     break;

@@ -23,16 +23,18 @@ namespace ReplayServer.Tests
 
         public readonly string Folder = Path.Combine(Path.GetTempPath(), "replay-tests-" + Guid.NewGuid().ToString("N"));
         public readonly string Calls;
+        public readonly string LocalApplicationData;
         private readonly ServerProcess m_server;
 
         public ServerFixture()
         {
             Calls = Path.Combine(Folder, "calls");
+            LocalApplicationData = Path.Combine(Folder, "data");
             Directory.CreateDirectory(Calls);
             m_server = new ServerProcess(new Dictionary<string, string>
             {
                 { "RECORDER_CALLS", Calls },
-                { "XDG_DATA_HOME", Path.Combine(Folder, "data") },
+                { "XDG_DATA_HOME", LocalApplicationData },
             });
         }
 

@@ -22,13 +22,15 @@ namespace ReplayServer.Tests
         [Fact]
         public void WorkspaceCallReplaysWithoutTheRecorder()
         {
-            // The recorder stand-in records the call, then only the workspace holds it
+            // The workspace folder as the service finds it, with the call that the recorder stand-in records into it
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", m_fixture.LocalApplicationData);
+            var fileManager = new WorkspaceManager.FileManager();
+            Assert.True(fileManager.ConstructWorkspace("My Cases", "R7", "U3", false));
+            string calls = fileManager.CallsFolder.Replace('\\', '/');
+            string workspace = Path.GetDirectoryName(calls);
             short[] local = ServerFixture.Tone(440, 1.5);
             short[] remote = ServerFixture.Tone(700, 1.5);
-            m_fixture.Record("record", m_fixture.Folder, "2001", m_fixture.WriteWave("2001.wav", local, remote));
-            string workspace = Path.Combine(m_fixture.Folder, "data/Quantify/Workspaces/R7/U3/My Cases");
-            Directory.CreateDirectory(Path.Combine(workspace, "Calls"));
-            File.Move(Path.Combine(m_fixture.Folder, "2001"), Path.Combine(workspace, "Calls/2001"));
+            m_fixture.Record("record", calls, "2001", m_fixture.WriteWave("2001.wav", local, remote));
             File.WriteAllText(Path.Combine(workspace, "Workspace.ini"), "[General]\r\nCreatedRecID=R7\r\n");
             // ExtraInfo.dat: MaxCallLength 1800, CallAuthLicensed 1
             File.WriteAllBytes(Path.Combine(workspace, "ExtraInfo.dat"), new uint[] { 1, 1800, 2, 1 }.SelectMany(BitConverter.GetBytes).ToArray());
