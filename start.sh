@@ -1,8 +1,9 @@
 #!/bin/bash
 # Starts the Replay Server under mono-service, together with the stand-ins it needs: the recorder
 # stand-in (plain on RECORDER_PORT, TLS on RECORDER_TLS_PORT, both serving the calls stored in
-# RECORDER_CALLS, the TLS one also hosting the transcoder stand-in) and the native libraries of
-# stubs/native. Build first with 'make build'. Stop with Ctrl-C or SIGTERM to the process group.
+# RECORDER_CALLS and answering the audio duration modifier RECORDER_DURATION_MODIFIER, a percentage;
+# the TLS one also hosting the transcoder stand-in) and the native libraries of stubs/native. Build
+# first with 'make build'. Stop with Ctrl-C or SIGTERM to the process group.
 set -e
 cd "$(dirname "$0")"
 ROOT=$PWD
@@ -10,6 +11,7 @@ RUN=${REPLAY_RUN:-$ROOT/run}
 RECORDER_PORT=${RECORDER_PORT:-8090}
 RECORDER_TLS_PORT=${RECORDER_TLS_PORT:-8091}
 RECORDER_CALLS=${RECORDER_CALLS:-$RUN/calls}
+export RECORDER_DURATION_MODIFIER=${RECORDER_DURATION_MODIFIER:-0}
 SERVER=$ROOT/002_ReplayClasses/bin/Release/net48
 
 export MONO_IOMAP=all

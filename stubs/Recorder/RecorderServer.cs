@@ -129,7 +129,7 @@ namespace Recorder
             switch (action)
             {
                 case "getaudiodurationmodifier":
-                    WriteChunk(stream, ChunkAudioDurationModifier, BitConverter.GetBytes(0));
+                    WriteChunk(stream, ChunkAudioDurationModifier, BitConverter.GetBytes(int.Parse(Environment.GetEnvironmentVariable("RECORDER_DURATION_MODIFIER") ?? "0")));
                     break;
                 case "gethiddendbfieldids":
                     WriteChunk(stream, ChunkHiddenDbFieldIds, BitConverter.GetBytes(0u));

@@ -1,7 +1,9 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using Xunit;
 
 namespace ReplayServer.Tests
@@ -35,6 +37,34 @@ namespace ReplayServer.Tests
                 short[][] channels = ServerFixture.Channels(body);
                 ServerFixture.AssertCarries(local, channels[0]);
                 ServerFixture.AssertCarries(remote, channels[1]);
+            }
+        }
+
+        [Fact]
+        public void RecorderDurationModifierChangesTheCallLength()
+        {
+            m_fixture.Record("record", m_fixture.Calls, "1006", m_fixture.WriteWave("1006.wav", ServerFixture.Tone(440, 2), ServerFixture.Tone(700, 2)));
+
+            // 50% lengthens the 2 s call to 3 s, 150% is ignored; the replay adds 2 s to the call's length
+            foreach (var (percent, port, seconds) in new[] { (50, 8092, 5), (150, 8093, 4) })
+            {
+                var start = new ProcessStartInfo("mono", $"\"{Path.Combine(ServerProcess.Root, "stubs/Recorder/bin/Release/net48/Recorder.exe")}\" serve \"{m_fixture.Calls}\" {port}")
+                {
+                    UseShellExecute = false,
+                };
+                start.EnvironmentVariables["RECORDER_DURATION_MODIFIER"] = percent.ToString();
+                using (Process recorder = Process.Start(start))
+                {
+                    for (int i = 0; i < 100 && !ServerProcess.IsListening(port); i++)
+                    {
+                        Thread.Sleep(100);
+                    }
+
+                    var (status, body) = ServerFixture.Replay(Address(port), "sessionid=S", "itemid=1006_1", "databaseid=1");
+                    recorder.Kill();
+                    Assert.Equal(200, status);
+                    Assert.Equal(seconds * 8000, ServerFixture.Channels(body)[0].Length);
+                }
             }
         }
 
