@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text;
-using System.Threading;
 using Xunit;
 
 namespace ReplayServer.Tests
@@ -48,18 +47,11 @@ namespace ReplayServer.Tests
             // 50% lengthens the 2 s call to 3 s, 150% is ignored; the replay adds 2 s to the call's length
             foreach (var (percent, port, seconds) in new[] { (50, 8092, 5), (150, 8093, 4) })
             {
-                var start = new ProcessStartInfo("mono", $"\"{Path.Combine(ServerProcess.Root, "stubs/Recorder/bin/Release/net48/Recorder.exe")}\" serve \"{m_fixture.Calls}\" {port}")
-                {
-                    UseShellExecute = false,
-                };
+                ProcessStartInfo start = ServerFixture.RecorderStart("serve", m_fixture.Calls, port.ToString());
                 start.EnvironmentVariables["RECORDER_DURATION_MODIFIER"] = percent.ToString();
                 using (Process recorder = Process.Start(start))
                 {
-                    for (int i = 0; i < 100 && !ServerProcess.IsListening(port); i++)
-                    {
-                        Thread.Sleep(100);
-                    }
-
+                    ServerProcess.WaitUntilListening(recorder, port);
                     var (status, body) = ServerFixture.Replay(Address(port), "sessionid=S", "itemid=1006_1", "databaseid=1");
                     recorder.Kill();
                     Assert.Equal(200, status);

@@ -39,9 +39,9 @@ namespace ReplayServer.Tests
         }
 
         /// <summary>
-        /// Stores a call in the recorder stand-in's folder: Recorder.exe record ...
+        /// How to run the recorder stand-in: Recorder.exe ...
         /// </summary>
-        public void Record(params string[] arguments)
+        public static ProcessStartInfo RecorderStart(params string[] arguments)
         {
             string recorder = Path.Combine(ServerProcess.Root, "stubs/Recorder/bin/Release/net48/Recorder.exe");
             var start = new ProcessStartInfo("mono", string.Join(" ", new[] { recorder }.Concat(arguments).Select(a => "\"" + a + "\"")))
@@ -49,7 +49,15 @@ namespace ReplayServer.Tests
                 UseShellExecute = false,
             };
             start.EnvironmentVariables["LD_LIBRARY_PATH"] = Path.Combine(ServerProcess.Root, "stubs/native/build");
-            using (Process process = Process.Start(start))
+            return start;
+        }
+
+        /// <summary>
+        /// Stores a call in the recorder stand-in's folder: Recorder.exe record ...
+        /// </summary>
+        public void Record(params string[] arguments)
+        {
+            using (Process process = Process.Start(RecorderStart(arguments)))
             {
                 process.WaitForExit();
                 Assert.Equal(0, process.ExitCode);

@@ -39,11 +39,19 @@ namespace ReplayServer.Tests
             m_process.BeginOutputReadLine();
             m_process.BeginErrorReadLine();
 
-            for (int i = 0; !IsListening(HttpPort); i++)
+            WaitUntilListening(m_process, HttpPort);
+        }
+
+        /// <summary>
+        /// Waits up to 30 s for a process to listen on a port
+        /// </summary>
+        public static void WaitUntilListening(Process process, int port)
+        {
+            for (int i = 0; !IsListening(port); i++)
             {
-                if (i == 300 || m_process.HasExited)
+                if (i == 300 || process.HasExited)
                 {
-                    throw new InvalidOperationException("The service did not start");
+                    throw new InvalidOperationException("Nothing started listening on port " + port);
                 }
 
                 Thread.Sleep(100);
