@@ -183,24 +183,34 @@ namespace BrariTo.AudioConverter.Net
 
         public WaveFormatEx GetOutputFormat()
         {
+            if (_disposed)
+            {
+                throw new ObjectDisposedException("AudioConverter is disposed");
+            }
+
             // The unmanaged buffer is the 18-byte struct size, and the same size is passed so
             // native code writes no more than that.
             var buffer = Marshal.AllocHGlobal(Marshal.SizeOf<WaveFormatEx>());
-            var structSize = _nativeMethods.GetOutputFormat(_handle, buffer, (nuint) Marshal.SizeOf<WaveFormatEx>());
-            if (structSize < 0)
+            try
             {
-                ThrowLastErrorMessage();
-            }
+                var structSize = _nativeMethods.GetOutputFormat(_handle, buffer, (nuint) Marshal.SizeOf<WaveFormatEx>());
+                if (structSize < 0)
+                {
+                    ThrowLastErrorMessage();
+                }
 
-            // A result shorter than the struct would leave fields unfilled, so it is rejected.
-            if (structSize < Marshal.SizeOf<WaveFormatEx>())
+                // A result shorter than the struct would leave fields unfilled, so it is rejected.
+                if (structSize < Marshal.SizeOf<WaveFormatEx>())
+                {
+                    throw new Exception($"Unexpected format size of {structSize} bytes, expected at least {Marshal.SizeOf<WaveFormatEx>()} bytes");
+                }
+
+                return Marshal.PtrToStructure<WaveFormatEx>(buffer);
+            }
+            finally
             {
-                throw new Exception($"Unexpected format size of {structSize} bytes, expected at least {Marshal.SizeOf<WaveFormatEx>()} bytes");
+                Marshal.FreeHGlobal(buffer);
             }
-
-            var result =  Marshal.PtrToStructure<WaveFormatEx>(buffer);
-            Marshal.FreeHGlobal(buffer);
-            return result;
         }
 
         public void AddTargetSampleRates(ReadOnlySpan<uint> sampleRates, uint length)

@@ -102,6 +102,7 @@ namespace ReplayServer.Tests
             converter.Dispose();
             Assert.Throws<ObjectDisposedException>(() => converter.InputData(InputDataType.PCMU, Encoded, (uint)Encoded.Length));
             Assert.Throws<ObjectDisposedException>(() => converter.GetNumberOfAvailableSamples());
+            Assert.Throws<ObjectDisposedException>(() => converter.GetOutputFormat());
         }
     }
 }
