@@ -2,6 +2,9 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading.Tasks;
+using MotorolaAstroP25Replay;
+using WCFShared;
 using Xunit;
 
 namespace ReplayServer.Tests
@@ -86,6 +89,53 @@ namespace ReplayServer.Tests
             (status, body) = ServerFixture.Replay("address=localhost:" + ServerFixture.RecorderPort, "sessionid=S", "itemid=9002_1", "databaseid=1");
             Assert.Equal(200, status);
             Assert.All(ServerFixture.Channels(body), channel => Assert.All(channel, sample => Assert.Equal(0, sample)));
+        }
+    }
+
+    /// <summary>
+    /// The P25 decoding session and cache, which the P25 replay rests on
+    /// </summary>
+    public class P25TranscodingTests
+    {
+        /// <summary>
+        /// A transcoder whose dongles are all in use: each session it opens is never valid
+        /// </summary>
+        private class BusyTranscoder : IAudioTranscoderService
+        {
+            public int Opened;
+            public string OpenDecodingSession(uint codecType) => "busy-" + ++Opened;
+            public bool IsSessionValid(string sessionId) => false;
+            public byte[] DecodeAudioBytes(string sessionId, byte[] encodedBytes) => throw new InvalidOperationException();
+            public void CloseDecodingSession(string sessionId) { }
+        }
+
+        [Fact]
+        public void NoValidSessionEndsAfterItsAttempts()
+        {
+            var transcoder = new BusyTranscoder();
+            var client = new AudioTranscoderClient(transcoder, 20);
+            Task<byte[]> transcode = Task.Run(() => client.TranscodeAudio(new byte[33]));
+            Assert.True(((IAsyncResult)transcode).AsyncWaitHandle.WaitOne(60000));
+            Assert.IsType<AudioTranscodingServiceNoResourceException>(transcode.Exception.InnerException);
+            Assert.Equal(15, transcoder.Opened);
+        }
+
+        [Fact]
+        public void CacheEndingWithinAFrameGivesItsLastBlocks()
+        {
+            var file = new FileIdentifier("test", 1) { File = new FileInfo(Path.Combine(Path.GetTempPath(), "p25-cache-" + Guid.NewGuid().ToString("N"))) };
+            byte[] cached = Enumerable.Range(0, 640).Select(i => (byte)i).ToArray();
+            File.WriteAllBytes(file.File.FullName, cached);
+            try
+            {
+                var cache = new CacheFileIo(new LockableFile(file));
+                Assert.Equal(cached, cache.GetNextData(3));
+                Assert.Empty(cache.GetNextData(3));
+            }
+            finally
+            {
+                file.File.Delete();
+            }
         }
     }
 }

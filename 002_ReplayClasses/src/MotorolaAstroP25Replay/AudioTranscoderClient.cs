@@ -102,8 +102,11 @@ namespace MotorolaAstroP25Replay
         {
             uint retryCount = 0;
             // The loop makes at most 15 failed attempts, one second apart, and stops as soon as
-            // the service reports the session as valid.
+            // the service reports the session as valid. An attempt fails when it throws or when
+            // the session it opened is not valid.
             while (!IsSessionIdValid() && retryCount < 15)
+            {
+                if (retryCount++ > 0) Thread.Sleep(1000);
                 try
                 {
                     sessionId = Service.OpenDecodingSession(codecType);
@@ -111,10 +114,9 @@ namespace MotorolaAstroP25Replay
                 }
                 catch (Exception ex)
                 {
-                    Thread.Sleep(1000);
-                    ++retryCount;
                     Log.InfoFormat("Unable to open decoding session for Motorola Astro P25, calls may not be replayable: {0}", ex);
                 }
+            }
         }
 
         private IAudioTranscoderService CreateServiceEndpoint()

@@ -36,7 +36,12 @@ namespace MotorolaAstroP25Replay
                 if (block.Length != 0)
                     block.CopyTo(result, i * BlockSize);
                 else
-                    return new byte[0];
+                {
+                    // The blocks already read are the rest of the cached audio; they are returned,
+                    // and only an exhausted cache gives an empty result.
+                    Array.Resize(ref result, i * BlockSize);
+                    return result;
+                }
             }
 
             return result;
