@@ -157,6 +157,8 @@ namespace ReplayClasses
 
             lock (requestLock)
             {
+                CloseSocket();
+
                 // CONNECT 
                 ConnectSocket(host);
                 if (stream != null)
@@ -356,7 +358,7 @@ namespace ReplayClasses
 
                 sck.Connect(hostSplit[0], port);
 
-                stream = new NetworkStream(sck);
+                stream = new NetworkStream(sck, true);
 
                 // Do SSL if we have to
                 if (UsingSSL)
@@ -381,8 +383,7 @@ namespace ReplayClasses
         private SslProtocols GetSslProtocols()
         {
             return SslProtocols.Tls11 |
-                   SslProtocols.Tls12 |
-                   SslProtocols.Default;
+                   SslProtocols.Tls12;
         }
 
         /// <summary>
@@ -462,6 +463,7 @@ namespace ReplayClasses
                 catch (Exception ex)
                 {
                     Logger.Error($"Exception thrown during ReadHeader - {ex.Message}");
+                    break;
                 }
             }
 
