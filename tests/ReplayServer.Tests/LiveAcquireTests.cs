@@ -36,6 +36,10 @@ namespace ReplayServer.Tests
             ServerFixture.AssertCarries(second[1], channels[1].Skip(secondStart).ToArray());
             Assert.InRange(channels[0].Take(secondStart).Count(sample => sample != 0), 8000, first[0].Length);
 
+            // An item whose id makes no call container fails alone; the service answers on
+            m_fixture.Record("record-live", m_fixture.Calls, "live", m_fixture.WriteWave("live.wav", first));
+            Assert.Equal(500, ServerFixture.Replay("address=localhost:" + ServerFixture.RecorderPort, "sessionid=S", "itemid=live_1", "replaymode=1").status);
+
             (status, body) = ServerFixture.Replay("address=localhost:" + ServerFixture.RecorderPort, "sessionid=S", "itemid=4002_1", "replaymode=1");
             Assert.Equal(500, status);
             Assert.Equal("{\"errors\":[\"The item is not available for live acquire.\"]}", Encoding.UTF8.GetString(body));

@@ -826,9 +826,9 @@ namespace ReplayServer
 					{
                         // Audio chunks that arrive before an in-progress status has built a
                         // container are dropped.
-                        if (m_callContainer != null)
+                        lock( m_callContLock )
 						{
-						    lock( m_callContLock )
+						    if (m_callContainer != null)
 						    {
 								int iStatus = 0;
 								try
@@ -867,9 +867,9 @@ namespace ReplayServer
 					}
 					case CHUNK_ID_LIVEACQUIREDATA:
 					{
-                        if (m_callContainer != null)
+                        lock( m_callContLock )
 						{
-						    lock( m_callContLock )
+						    if (m_callContainer != null)
 						    {
 								int iStatus = 0;
 								try
@@ -897,9 +897,9 @@ namespace ReplayServer
 					}
 					case CHUNK_ID_NOLIVEACQDATAAVAILABLE:
 					{
-                        if (m_callContainer != null)
+                        lock( m_callContLock )
 						{
-						    lock( m_callContLock )
+						    if (m_callContainer != null)
 						    {
 								// Keeps the live timeline advancing while the channel has no
 								// audio.
@@ -956,20 +956,20 @@ namespace ReplayServer
 
             // The call is marked complete and replayed only when the loop ended without a
             // shutdown. The converters are released in either case because the download is over.
-            if (m_callContainer != null)
+            lock (m_callContLock)
             {
-                if (!m_bClosingApplication)
+                if (m_callContainer != null)
                 {
-                    lock (m_callContLock)
+                    if (!m_bClosingApplication)
                     {
                         m_callContainer.SetCallComplete();
                         this.MarkCallReplayed(m_strItemID);
                     }
-                }
 
-				//Since we've done with the download, it's safe to unregister the converters.
-				m_callContainer.ClearConverters();
-			}
+                    //Since we've done with the download, it's safe to unregister the converters.
+                    m_callContainer.ClearConverters();
+                }
+            }
 
 			// The retry is recursive and uses the session now stored in the member fields.
 			if (bSessionOverride)
@@ -1091,9 +1091,9 @@ namespace ReplayServer
 			//convert to local date and time 
 			theDate = theDate.ToLocalTime();
 
-			string sDateTime = Convert.ToString(theDate);
+			string sDateTime = theDate.ToString("dd/MM/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
 
-			// This relies on ToString giving "dd/MM/yyyy HH:mm:ss". For 05/03/2024 14:07:09 it
+			// The date is written as "dd/MM/yyyy HH:mm:ss" whatever the culture. For 05/03/2024 14:07:09 it
 			// builds "2024030514:07:09" plus "00", and the colons are then removed.
 			string sConcat = sDateTime.Substring(6, 4) + sDateTime.Substring(3, 2) + sDateTime.Substring(0, 2) + sDateTime.Substring(11, 8) + "00";
 
@@ -1514,7 +1514,7 @@ namespace ReplayServer
                     BuildCallContainer(m_strItemID, -1, uiVersion);
                     // The live container receives the shared details object, so later updates to
                     // LiveAcquireDetails reach it.
-                    this.m_callContainer.SetLiveAcquireMultiItemDetails(LiveAcquireDetails);
+                    this.m_callContainer?.SetLiveAcquireMultiItemDetails(LiveAcquireDetails);
 
                     bRetVal = true;
                 }
@@ -1549,13 +1549,13 @@ namespace ReplayServer
                 else if (uiStatus == LAS_RECORDER_NOT_LICENSED)
 				{
 					// recorder not licensed
-					SetError(strings.IDS_RECORDER_NOT_LICENSED + "\n\n" + strings.IDS_LOGIN_EXPIRED_DESC);
+					SetError(strings.IDS_RECORDER_NOT_LICENSED + "\n\n" + strings.IDS_CONTACT_ADMIN);
 					bRetVal = false;
 				}
                 else if (uiStatus == LAS_NO_PERMISSION)
 				{
 					// no replay permissions
-					SetError(strings.IDS_NO_LIVE_ACQUIRE_PERMISSIONS + "\n\n" + strings.IDS_LOGIN_EXPIRED_DESC);
+					SetError(strings.IDS_NO_LIVE_ACQUIRE_PERMISSIONS + "\n\n" + strings.IDS_CONTACT_ADMIN);
 					bRetVal = false;
 				}
 			}
@@ -1722,8 +1722,14 @@ namespace ReplayServer
 		public void SetMute(bool bLocal, bool bMute)
 		{
 			// Store the values for future call containers
-			m_bLocalMuted = bLocal;
-			m_bRemoteMuted = bMute;
+			if (bLocal)
+			{
+				m_bLocalMuted = bMute;
+			}
+			else
+			{
+				m_bRemoteMuted = bMute;
+			}
 			lock (m_callContLock)
 			{
                 if (m_callContainer != null)

@@ -281,7 +281,7 @@ namespace ReplayServer
                             {
                                 String[] arrItemidComps = arrParams[1].Split(new Char[] { '_' });
                                 m_strItemID = arrItemidComps[0];
-                                m_strItemTime = arrItemidComps[1];
+                                m_strItemTime = arrItemidComps.Length > 1 ? arrItemidComps[1] : null;
                                 break;
                             }
                         case "databaseid": m_strDatabaseID = arrParams[1]; break;
@@ -295,6 +295,7 @@ namespace ReplayServer
                                 {
                                     CCallManager.sCallInfo s_CallInfo = m_lstCallInfo[0];
                                     s_CallInfo.iTimelineID = Convert.ToInt32(arrParams[1]);
+                                    m_lstCallInfo[0] = s_CallInfo;
                                 }
                                 break;
                             }
