@@ -98,8 +98,17 @@ namespace ReplayServer.Tests
             byte[] call = File.ReadAllBytes(altered);
             call[call.Length - 7] ^= 0x55;
             File.WriteAllBytes(altered, call);
+            // 1007's replay stream holds another extra field (u32 type, u32 length, data) before
+            // the authentication field: the header's field count and extra data length grow
+            m_fixture.Record("record", m_fixture.Calls, "1007", wave);
+            string extended = Path.Combine(m_fixture.Calls, "1007");
+            call = File.ReadAllBytes(extended);
+            byte[] field = { 99, 0, 0, 0, 4, 0, 0, 0, 1, 2, 3, 4 };
+            BitConverter.GetBytes(BitConverter.ToUInt32(call, 41) + 1).CopyTo(call, 41);
+            BitConverter.GetBytes(BitConverter.ToUInt32(call, 45) + (uint)field.Length).CopyTo(call, 45);
+            File.WriteAllBytes(extended, call.Take(49).Concat(field).Concat(call.Skip(49)).ToArray());
 
-            foreach (string item in new[] { "1004", "1005" })
+            foreach (string item in new[] { "1004", "1005", "1007" })
             {
                 Assert.Equal(200, ServerFixture.Replay(Address(ServerFixture.RecorderPort), "sessionid=S", $"itemid={item}_1", "databaseid=1").status);
                 (status, body) = ServerProcess.Get($"http://localhost:{ServerProcess.HttpPort}/signature/?itemid={item}_1");
@@ -107,7 +116,7 @@ namespace ReplayServer.Tests
                 string[] parts = Encoding.UTF8.GetString(body).Split('"');
                 Assert.Equal(new[] { "signature_generated", "signature" }, new[] { parts[1], parts[5] });
                 Assert.Matches("^[0-9A-F]{32}$", parts[3]);
-                Assert.Equal(item == "1004", parts[3] == parts[7]);
+                Assert.Equal(item != "1005", parts[3] == parts[7]);
             }
         }
     }

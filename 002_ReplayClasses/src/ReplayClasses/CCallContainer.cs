@@ -908,9 +908,15 @@ namespace ReplayClasses
 					File.Delete( m_szExportFileName + ".txt");
 					File.Delete( m_szExportFileName + ".wav.xml");
 				}
+				catch ( IOException )
+				{
+					// The file is locked or its folder is missing
+					m_uiCallExportStatus = EXPORT_ERROR;
+				}
 				finally
 				{
 					m_waveHdr.uiSubChunk2Size = 0;
+					m_waveHdr.uiChunkSize = 36;
 					// Write this stub header to the exported-call stream...
 					WriteWaveHeader( m_ExportCallStream );
 
@@ -950,6 +956,8 @@ namespace ReplayClasses
 					// We had a successful export - complete the header and then copy the RAM stream over to the file/stream
 					if ( m_uiCallExportStatus == EXPORT_COMPLETE )
 					{
+						// The export's format goes into its header only; the call keeps its own
+						WAVEHEADER waveHdr = m_waveHdr;
 						m_waveHdr.usNumChannels = (ushort)(m_ReplayExportSettings.bMono ? 1 : NumberOfChannels);
 						if ( m_ReplayExportSettings.bIsHighQuality )
 						{
@@ -966,6 +974,7 @@ namespace ReplayClasses
 						m_waveHdr.uiByteRate = m_waveHdr.uiSampleRate * m_waveHdr.usBlockAlign;
 
 						WriteWaveHeader( m_ExportCallStream );
+						m_waveHdr = waveHdr;
 						SetCallExportSelectionFlag( false );
 
 						SetCallComplete();
@@ -1647,7 +1656,7 @@ namespace ReplayClasses
                     // Read the ExtraDataType
                     uint ulExtraDataType = BitConverter.ToUInt32(m_ReplayExtraBuffer, iBufferReadPos);
                     iBufferReadPos += 4;
-                    // Read +  Ignore the length since we do not currently need it.
+                    // Read the length, by which a field that is not authentication data is skipped.
                     uint ulLength = BitConverter.ToUInt32(m_ReplayExtraBuffer, iBufferReadPos);
                     iBufferReadPos += 4;
 
@@ -1687,6 +1696,11 @@ namespace ReplayClasses
                                 iBufferReadPos += ulExtraDataType == RDT_AUTHENTICATION_2 ? 34 : DIGITAL_SIGNATURE_LENGTH;
                             }
                         }
+                    }
+                    else
+                    {
+                        // Other fields are skipped by their length
+                        iBufferReadPos += (int)ulLength;
                     }
                 }
 
@@ -2385,7 +2399,7 @@ namespace ReplayClasses
                 {
                     short value = m_byPCMBuffer[startPosition];
                     value += (short)(m_byPCMBuffer[startPosition + 1] * 0x100);
-                    avg += Math.Abs(value);
+                    avg += Math.Abs((int)value);
                 }
                 startPosition += this.BlockAlign;
                 count++;
@@ -2393,6 +2407,7 @@ namespace ReplayClasses
                 {
                     avg /= (int)m_uiSamplesPerWaveGraphBufferValue; 
                     waveGraphBuffer[index] = (short)avg;
+                    avg = 0;
                     index++;
                     count = 0;
                 }
@@ -2433,7 +2448,7 @@ namespace ReplayClasses
 				{
 					short s = m_byPCMBuffer[iPosition];
                     s += (short)(m_byPCMBuffer[iPosition + 1] * 256);
-                    avg += s;
+                    avg += Math.Abs((int)s);
 				}
 				iPosition += 4;
 				iCount += 1;
@@ -2441,6 +2456,7 @@ namespace ReplayClasses
                 {
                     avg /= 20;
                     m_sWaveGraphBufferLocal[iGraph] = (short)avg;
+                    avg = 0;
                     iGraph += 1;
                     iCount = 0;
                 }
@@ -2577,6 +2593,10 @@ namespace ReplayClasses
                 byte[] temp = new byte[lNumBytesToCopy + iNumBytesOffset + iSTBufferIntroSize];
                 Array.Copy(m_byPCMBuffer, temp, m_byPCMBuffer.Length);
                 m_byPCMBuffer = temp;
+                // The replay stream reads the new buffer, from where it was
+                long lPosition = m_PCMAudioStream.Position;
+                m_PCMAudioStream = new MemoryStream(m_byPCMBuffer);
+                m_PCMAudioStream.Position = lPosition;
             }
         }
 
@@ -2692,6 +2712,7 @@ namespace ReplayClasses
 				int iWGratio = (int)(SamplesPerSecond * m_wrapUpSilenceSecs / 20);
 
 				this.InsertSilenceToAndOfBuffer( ref m_byPCMBuffer, (int)(this.SamplesPerSecond * this.BlockAlign * m_wrapUpSilenceSecs));
+				this.InsertSilenceToAndOfBuffer( ref m_bySpokenTimeBuffer, (int)(this.SamplesPerSecond * this.BytesPerSample * m_wrapUpSilenceSecs));
 				this.InsertSilenceToAndOfBuffer( ref m_sWaveGraphBufferLocal, iWGratio );
 				this.InsertSilenceToAndOfBuffer( ref m_sWaveGraphBufferRemote, iWGratio );
 
@@ -3590,7 +3611,7 @@ namespace ReplayClasses
 
 		private string GetPropertyLine(string sName, string sValue)
 		{
-			return "<Property Name=\"" + sName + "\" Value=\"" + sValue + "\" />";
+			return "<Property Name=\"" + sName + "\" Value=\"" + System.Security.SecurityElement.Escape(sValue) + "\" />";
 		}
 
 		public bool IsFieldIDPresent(BrariTo.DBDefines.DBRECENUM iID, sCallDetails[] stCallDetails)
