@@ -1397,6 +1397,8 @@ namespace BrariTo
             case DBDefines.DBRECENUM.DBRE_Cipher:
             case DBDefines.DBRECENUM.DBRE_KDF:
             case DBDefines.DBRECENUM.DBRE_KDFIterations:
+            case DBDefines.DBRECENUM.DBRE_UCS_Key:
+            case DBDefines.DBRECENUM.DBRE_UCS_Salt:
             // The owning user name is restricted even though it is an ordinary text field.
             case DBDefines.DBRECENUM.DBRE_CallSafe_OwningUserName:
                 return true;

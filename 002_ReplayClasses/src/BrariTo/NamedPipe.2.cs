@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.IO;
@@ -44,10 +45,9 @@ namespace BrariTo
 
             public bool Equals(ALARMENTRY other)
             {
-                // ExtraInfo is compared with object Equals, which for arrays compares references,
-                // so two entries whose extra bytes match in separate arrays are not equal. Source
-                // is left out of the comparison.
-                return AlarmID == other.AlarmID && string.Equals(DateAndTime, other.DateAndTime) && Parameter == other.Parameter && Equals(ExtraInfo, other.ExtraInfo);
+                // ExtraInfo is compared byte by byte, so two entries whose extra bytes match in
+                // separate arrays are equal. Source is left out of the comparison.
+                return AlarmID == other.AlarmID && string.Equals(DateAndTime, other.DateAndTime) && Parameter == other.Parameter && StructuralComparisons.StructuralEqualityComparer.Equals(ExtraInfo, other.ExtraInfo);
             }
 
             public override int GetHashCode()
@@ -57,9 +57,9 @@ namespace BrariTo
                     var hashCode = (int) AlarmID;
                     hashCode = (hashCode*397) ^ (DateAndTime != null ? DateAndTime.GetHashCode() : 0);
                     hashCode = (hashCode*397) ^ Parameter.GetHashCode();
-                    // The array hash is also per reference, which keeps it in step with the array
-                    // comparison in Equals.
-                    hashCode = (hashCode*397) ^ (ExtraInfo != null ? ExtraInfo.GetHashCode() : 0);
+                    // The array hash is also taken from the bytes, which keeps it in step with the
+                    // array comparison in Equals.
+                    hashCode = (hashCode*397) ^ StructuralComparisons.StructuralEqualityComparer.GetHashCode(ExtraInfo);
                     return hashCode;
                 }
             }

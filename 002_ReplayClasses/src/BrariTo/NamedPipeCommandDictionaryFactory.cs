@@ -36,7 +36,7 @@ namespace BrariTo
         private static string PrintableCommandID(uint command)
         {
             var type = (command & 0xF0000000).ToString("X8")[0];
-            var subSys = (command & 0x0FFFF000).ToString("X3").TrimEnd('0').PadLeft(3, '0');
+            var subSys = ((command & 0x0FFF0000) >> 16).ToString("X3");
             var command1 = (command & 0x0000FFFF).ToString("D5");
 
             return string.Format("{0}-{1}-{2}", type, subSys, command1);

@@ -32,7 +32,7 @@ namespace BrariTo.Interop
             if (size != 0)
             {
                 var ptr = Marshal.AllocHGlobal(size);
-                Marshal.StructureToPtr(obj, ptr, true);
+                Marshal.StructureToPtr(obj, ptr, false);
                 Marshal.Copy(ptr, array, 0, size);
                 Marshal.FreeHGlobal(ptr);
             }
@@ -44,10 +44,10 @@ namespace BrariTo.Interop
             where T : struct
         {
             var size = SizeOf<T>();
-            if (size != 0 && buffer.Length >= size)
+            if (size != 0 && buffer.Length - offset >= size)
             {
                 var ptr = Marshal.AllocHGlobal(size);
-                Marshal.StructureToPtr(obj, ptr, true);
+                Marshal.StructureToPtr(obj, ptr, false);
                 Marshal.Copy(ptr, buffer, offset, size);
                 Marshal.FreeHGlobal(ptr);
             }
@@ -67,9 +67,15 @@ namespace BrariTo.Interop
             if (size != 0)
             {
                 var ptr = Marshal.AllocHGlobal(size);
-                Marshal.Copy(source, offset, ptr, size);
-                obj = (T) Marshal.PtrToStructure(ptr, typeof (T));
-                Marshal.FreeHGlobal(ptr);
+                try
+                {
+                    Marshal.Copy(source, offset, ptr, size);
+                    obj = (T) Marshal.PtrToStructure(ptr, typeof (T));
+                }
+                finally
+                {
+                    Marshal.FreeHGlobal(ptr);
+                }
             }
 
             return obj;
@@ -90,7 +96,7 @@ namespace BrariTo.Interop
         {
             if (type == null) return 0;
             return 
-                type.StructLayoutAttribute?.Value == LayoutKind.Explicit ?
+                type.StructLayoutAttribute?.Value == LayoutKind.Explicit && type.StructLayoutAttribute.Size != 0 ?
                     type.StructLayoutAttribute.Size :
                     Marshal.SizeOf(type);
         }
@@ -119,7 +125,7 @@ namespace BrariTo.Interop
                 return new byte[1];
             }
 
-            var nameBytes = Encoding.ASCII.GetBytes(str);
+            var nameBytes = Encoding.Default.GetBytes(str);
             if (truncatedByteLength > nameBytes.Length)
             {
                 truncatedByteLength = nameBytes.Length;
