@@ -49,7 +49,7 @@ namespace ReplayClasses
 
                     if ((iAmplitudeLeft * m_fGainLeft) > Int16.MaxValue)
                     {
-                        m_fGainLeft = (Int16.MaxValue / iAmplitudeLeft);
+                        m_fGainLeft = ((double)Int16.MaxValue / iAmplitudeLeft);
                     }
                     else if ((iAmplitudeLeft * m_fGainLeft) > MIN_THRESHOLD)
                     {
@@ -79,7 +79,7 @@ namespace ReplayClasses
 
                     if ((iAmplitudeRight * m_fGainRight) > Int16.MaxValue)
                     {
-                        m_fGainRight = (Int16.MaxValue / iAmplitudeRight);
+                        m_fGainRight = ((double)Int16.MaxValue / iAmplitudeRight);
                     }
                     else if ((iAmplitudeRight * m_fGainRight) > MIN_THRESHOLD)
                     {
@@ -105,7 +105,7 @@ namespace ReplayClasses
                 if (bMono)
                 {
                     iSampleLeft = bLocalMuted ? (Int16)0 : (Int16)iSampleLeft;
-                    iSampleRight = bLocalMuted ? (Int16)0 : (Int16)iSampleRight;
+                    iSampleRight = bRemoteMuted ? (Int16)0 : (Int16)iSampleRight;
 
                     byte[] byTemp = BitConverter.GetBytes((Int16)((iSampleLeft + iSampleRight) / 2));
 

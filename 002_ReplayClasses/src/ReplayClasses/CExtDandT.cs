@@ -247,7 +247,7 @@ namespace ReplayClasses
 					if(iMonth == 2)
 					{
 				// check for leap year
-						if(Convert.ToInt32(m_sYear)%4 == 0) 
+						if(DateTime.IsLeapYear(Convert.ToInt32(m_sYear))) 
 						{
 							iDays=29; 
 						}
@@ -347,8 +347,7 @@ namespace ReplayClasses
 		  }
 
 		  /// <summary>
-		  /// This calls the high-precision path, which rewrites this object's fields and raw string
-		  /// to the rounded value. Calling ToString can therefore change the stored time.
+		  /// The time shown to the tenth of a second; the stored time is not changed.
 		  /// </summary>
 		  public override string ToString()
 		  {	
@@ -386,14 +385,13 @@ namespace ReplayClasses
                 dt1 = dt1.AddMilliseconds(iMilliSecs);
             }
 
-            // The rounded time replaces this object's own fields. The display is therefore taken
-            // from the rounded values, and the object keeps them afterwards.
-            ReinitialiseExtDandT(dt1);
+            // The display is taken from the rounded time, month included, in a copy of its own;
+            // this object keeps its time.
+            CExtDandT rounded = new CExtDandT(dt1);
+            sMonthName = dt1.ToString("MMM", m_CultureInfo);
 
-            ReconstructRawString();
-
-            string _sTemp = String.Format(HIGHPRECISION_DT_FMT, m_sDay, sMonthName,
-                m_sYear, m_sHours, m_sMinutes, m_sSeconds, m_sHundredths.Substring(0, 1));
+            string _sTemp = String.Format(HIGHPRECISION_DT_FMT, rounded.Day, sMonthName,
+                rounded.Year, rounded.Hours, rounded.Minutes, rounded.Seconds, rounded.Hundreths.Substring(0, 1));
 
             return _sTemp;
         }
@@ -606,7 +604,7 @@ namespace ReplayClasses
             DateTime dtDate = leftDate.GetDateTimeObject(false);
 
             // create the timespan object subtract millisecond operands
-            TimeSpan timeSpan = new TimeSpan(0, 0, 0, 0, (int)Math.Abs(iSubtractMilliSecs));
+            TimeSpan timeSpan = TimeSpan.FromMilliseconds(Math.Abs(iSubtractMilliSecs));
 
             // assuming negative time offset seeks the end
             if (iSubtractMilliSecs < 0)
@@ -651,7 +649,7 @@ namespace ReplayClasses
             DateTime dtDate = leftDate.GetDateTimeObject(false);
 
             // create the timespan object add millisecond operands
-            TimeSpan timeSpan = new TimeSpan(0, 0, 0, 0, (int)Math.Abs(iAddMilliSecs));
+            TimeSpan timeSpan = TimeSpan.FromMilliseconds(Math.Abs(iAddMilliSecs));
 
             // assuming negative time offset seeks the start
             if (iAddMilliSecs < 0)

@@ -9,9 +9,9 @@ namespace ReplayClasses
 	{
 		/// <summary>
 		/// The entry point is a decorated C++ export name, so it must match the native DLL build
-		/// exactly.
+		/// exactly. The export is cdecl.
 		/// </summary>
-		[ DllImport("MAPI_Handler.dll", EntryPoint = "?Create@@YAHPAD@Z" ) ]
+		[ DllImport("MAPI_Handler.dll", EntryPoint = "?Create@@YAHPAD@Z", CallingConvention = CallingConvention.Cdecl ) ]
 			public static extern int Create(   string pszAttachmentRoot ) ;
         
 		public int Send( string pszAttachmentRoot )

@@ -53,14 +53,21 @@ namespace ReplayClasses
         public CPitchCorrection()
         {
             b_is64BitProcess = IntPtr.Size == 8;
-            // The native object is created here and never deleted, because the finalizer is empty
-            // and Delete is never called.
+            // The native object is created here and deleted by the finalizer.
             m_ipPitchDLL = b_is64BitProcess ? CPitchDLLx64_Create() : CPitchDLL_Create();
         }
 
 
         ~CPitchCorrection()
         {
+            // Nothing was created when the constructor failed
+            if (m_ipPitchDLL != IntPtr.Zero)
+            {
+                if (b_is64BitProcess)
+                    CPitchDLLx64_Delete(m_ipPitchDLL);
+                else
+                    CPitchDLL_Delete(m_ipPitchDLL);
+            }
         }
         #endregion
 

@@ -65,7 +65,7 @@ namespace ReplayClasses
         /// <returns> The values for the given Keyname </returns>
         public object Read(string strKeyName, object objDefault)
         {
-            // The subkey opened here is never closed or disposed. A missing subkey returns the
+            // The subkey opened here is closed after the read. A missing subkey returns the
             // default instead of throwing.
             RegistryKey rk = m_rkBaseKey.OpenSubKey(m_strSubKey);       //Opened 'Readonly'
 
@@ -87,6 +87,10 @@ namespace ReplayClasses
             {
                 return objDefault;
             }
+            finally
+            {
+                rk.Close();
+            }
         }
 
 
@@ -100,10 +104,12 @@ namespace ReplayClasses
             try
             {
                 //Setting
-                RegistryKey rk = m_rkBaseKey.CreateSubKey(m_strSubKey);
                 // I have to use CreateSubKey 
                 // (create or open it if already exits), 'cause OpenSubKey open a subKey as read-only
-                rk.SetValue(strKeyName, Value);
+                using (RegistryKey rk = m_rkBaseKey.CreateSubKey(m_strSubKey))
+                {
+                    rk.SetValue(strKeyName, Value);
+                }
 
                 return true;
             }
@@ -122,16 +128,18 @@ namespace ReplayClasses
         {
             try
             {
-                // CreateSubKey makes the subkey if it does not exist, so a delete can create an
-                // empty key. A missing value throws, and the method then returns false.
-                RegistryKey rk = m_rkBaseKey.CreateSubKey(m_strSubKey);
-                if (rk == null)
+                // The subkey is opened for writing, not created, so a missing subkey has nothing to
+                // delete. A missing value throws, and the method then returns false.
+                using (RegistryKey rk = m_rkBaseKey.OpenSubKey(m_strSubKey, true))
                 {
+                    if (rk == null)
+                    {
+                        return true;
+                    }
+
+                    rk.DeleteValue(strKeyName);
                     return true;
                 }
-
-                rk.DeleteValue(strKeyName);
-                return true;
             }
             catch
             {

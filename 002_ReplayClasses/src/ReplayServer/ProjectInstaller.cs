@@ -16,11 +16,12 @@ namespace ReplayServer
         private void serviceInstaller1_AfterInstall(object sender, InstallEventArgs e) 
         {
             // Make sure the service has actually been started.
-            ServiceController sc = new ServiceController(serviceInstaller1.ServiceName);
-
-            if (sc.Status.Equals(ServiceControllerStatus.Stopped) || sc.Status.Equals(ServiceControllerStatus.StopPending)) 
+            using (ServiceController sc = new ServiceController(serviceInstaller1.ServiceName))
             {
-                sc.Start();
+                if (sc.Status.Equals(ServiceControllerStatus.Stopped) || sc.Status.Equals(ServiceControllerStatus.StopPending)) 
+                {
+                    sc.Start();
+                }
             }
         }
     }

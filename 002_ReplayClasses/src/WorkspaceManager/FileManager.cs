@@ -425,6 +425,10 @@ namespace WorkspaceManager
                         }
                     }
                 }
+                else
+                {
+                    bSuccess = false;
+                }
             }
             else
             {
@@ -432,7 +436,7 @@ namespace WorkspaceManager
             }
 
             m_lstCallDetails.Clear();
-            m_callDetailsBinaryWriter.Close();
+            m_callDetailsBinaryWriter?.Close();
 
             return bSuccess;
         } // WriteCallDetails
@@ -667,8 +671,7 @@ namespace WorkspaceManager
 
             try
             {
-                FileStream fileStr = null;
-                fileStr = new FileStream(m_strExtraInfoFile, FileMode.Open, FileAccess.Read, FileShare.Read);
+                using (FileStream fileStr = new FileStream(m_strExtraInfoFile, FileMode.Open, FileAccess.Read, FileShare.Read))
                 if (fileStr != null)
                 {
                     BinaryReader binReader = new BinaryReader(fileStr);
@@ -817,6 +820,8 @@ namespace WorkspaceManager
                 log.Error("Exception thrown whilst trying to read call audio version - " + ex.Message);
                 log.Debug(ex.StackTrace.ToString());
                 uiAudioVersion = 0;
+                m_fileStream?.Close();
+                m_fileStream = null;
             }
 
             return uiAudioVersion;
@@ -1094,7 +1099,7 @@ namespace WorkspaceManager
                     // the system code page.
                     for (int ii = 0; ii < iCount-1; ii++)       // Count is count of bytes read. Need to be wary of the null byte on the end
                     {
-                        strBuilder.Append((char)Marshal.ReadByte((IntPtr)((uint)(IntPtr)secMem + ii)));
+                        strBuilder.Append((char)Marshal.ReadByte(secMem, ii));
                     }
                 }
                 finally
