@@ -334,7 +334,7 @@ namespace ReplayClasses
 
                   if (bHighPrecision)
                   {
-                      sExtDandT = GetHighPrecisionDateTimeString(sMonthStr);
+                      sExtDandT = GetHighPrecisionDateTimeString();
                   }
                   else
                   {
@@ -358,9 +358,8 @@ namespace ReplayClasses
 
         /// <summary>
         /// C# version of GetDateTimeStr()
-        /// string sMonthName - month is returned as text
         /// </summary>
-        private string GetHighPrecisionDateTimeString(string sMonthName)
+        private string GetHighPrecisionDateTimeString()
         {
             // The hundredths are read as milliseconds here, so 53.47 s gives 470 ms.
             DateTime dt1 = GetDateTimeObject(false);
@@ -385,13 +384,10 @@ namespace ReplayClasses
                 dt1 = dt1.AddMilliseconds(iMilliSecs);
             }
 
-            // The display is taken from the rounded time, month included, in a copy of its own;
-            // this object keeps its time.
-            CExtDandT rounded = new CExtDandT(dt1);
-            sMonthName = dt1.ToString("MMM", m_CultureInfo);
-
-            string _sTemp = String.Format(HIGHPRECISION_DT_FMT, rounded.Day, sMonthName,
-                rounded.Year, rounded.Hours, rounded.Minutes, rounded.Seconds, rounded.Hundreths.Substring(0, 1));
+            // The display, month included, is taken from the rounded time; this object keeps its
+            // own time.
+            string _sTemp = String.Format(HIGHPRECISION_DT_FMT, dt1.Day, dt1.ToString("MMM", m_CultureInfo),
+                dt1.Year, dt1.Hour, dt1.Minute, dt1.Second, dt1.Millisecond / 100);
 
             return _sTemp;
         }
