@@ -64,7 +64,7 @@ namespace BrariTo.AudioConverter.Net
                 throw new ArgumentOutOfRangeException(nameof(length), "Length exceeds the size of the frame");
             }
 
-            if (_nativeMethods.InputFrame(_handle, party, type, frame, (nuint) length) < 0)
+            if (_nativeMethods.InputFrame(_handle, party, type, frame, length) < 0)
             {
                 ThrowLastErrorMessage();
             }
@@ -97,13 +97,13 @@ namespace BrariTo.AudioConverter.Net
 
             // A negative result is an error. Any other value is the number of bytes the native
             // side processed, returned as is.
-            var numberOfBytesInputted = _nativeMethods.InputData(_handle, dataType, data, (nuint) dataLength);
+            var numberOfBytesInputted = _nativeMethods.InputData(_handle, dataType, data, dataLength);
             if (numberOfBytesInputted < 0)
             {
                 ThrowLastErrorMessage();
             }
 
-            return (uint)numberOfBytesInputted;;
+            return (uint)numberOfBytesInputted;
         }
 
         public uint GetNumberOfAvailableSamples()
@@ -136,7 +136,7 @@ namespace BrariTo.AudioConverter.Net
                 throw new ArgumentOutOfRangeException(nameof(numberOfSamples), "Number of samples exceeds the size of the sample buffer");
             }
 
-            var result = _nativeMethods.ReadOutput(_handle, sampleBuffer, (nuint) numberOfSamples);
+            var result = _nativeMethods.ReadOutput(_handle, sampleBuffer, numberOfSamples);
             if (result < 0)
             {
                 ThrowLastErrorMessage();
@@ -225,7 +225,7 @@ namespace BrariTo.AudioConverter.Net
                 throw new ArgumentOutOfRangeException(nameof(length), "Length exceeds the number of sample rates");
             }
 
-            if (_nativeMethods.AddTargetSampleRates(_handle, sampleRates, (nuint) length) < 0)
+            if (_nativeMethods.AddTargetSampleRates(_handle, sampleRates, length) < 0)
             {
                 ThrowLastErrorMessage();
             }

@@ -22,7 +22,7 @@ namespace BrariTo.AudioConverter.Net
             }
 
             return RuntimeInformation.ProcessArchitecture == Architecture.X86
-                ? (INativeMethods)new Win32NativeMethods()
+                ? new Win32NativeMethods()
                 : new Win64NativeMethods();
         }
     }
