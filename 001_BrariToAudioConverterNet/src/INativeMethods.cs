@@ -18,7 +18,7 @@ namespace BrariTo.AudioConverter.Net
         int GetNumberOfAvailableSamples(nuint converter);
         int ReadOutput(nuint converter, Span<short> sampleBuffer, nuint numberOfSamples);
         int GetNumberOfAvailableBytes(nuint converter);
-        int ReadOutputBytes(nuint converter, Span<byte> sampleBuffer, nuint numberOfBytes);
+        int ReadOutputBytes(nuint converter, Span<byte> byteBuffer, nuint numberOfBytes);
         int GetOutputFormat(nuint converter, IntPtr buffer, nuint bufferSize);
         int AddTargetSampleRates(nuint converter, ReadOnlySpan<uint> sampleRates, nuint length);
     }

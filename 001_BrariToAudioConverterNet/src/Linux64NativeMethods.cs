@@ -56,12 +56,9 @@ namespace BrariTo.AudioConverter.Net
             return NativeMethods.GetOutputFormat(converter, buffer, bufferSize);
         }
 
-        /// <summary>
-        /// Despite the parameter name, this buffer holds bytes and the count is in bytes.
-        /// </summary>
-        public unsafe int ReadOutputBytes(nuint converter, Span<byte> sampleBuffer, nuint numberOfBytes)
+        public unsafe int ReadOutputBytes(nuint converter, Span<byte> byteBuffer, nuint numberOfBytes)
         {
-            fixed (byte* bytePtr = &MemoryMarshal.GetReference(sampleBuffer))
+            fixed (byte* bytePtr = &MemoryMarshal.GetReference(byteBuffer))
             {
                 return NativeMethods.ReadOutputBytes(converter, bytePtr, numberOfBytes);
             }
@@ -137,7 +134,7 @@ namespace BrariTo.AudioConverter.Net
             public static extern int GetNumberOfAvailableBytes(nuint converter);
 
             [DllImport("libBrariTo.AudioConverter.so", CallingConvention = CallingConvention.Cdecl)]
-            public static extern unsafe int ReadOutputBytes(nuint converter, byte* sampleBuffer, nuint numberOfBytes);
+            public static extern unsafe int ReadOutputBytes(nuint converter, byte* byteBuffer, nuint numberOfBytes);
 
             [DllImport("libBrariTo.AudioConverter.so", CallingConvention = CallingConvention.Cdecl)]
             public static extern int GetOutputFormat(nuint converter, IntPtr buffer, nuint bufferSize);
