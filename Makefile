@@ -22,7 +22,7 @@ test: build
 	dotnet test ReplayServer.sln -c Release --no-build
 
 example: build
-	mono 001_BrariToAudioConverterNet/example/bin/Release/net48/Example.exe
+	mono BrariTo.AudioConverter.Net/example/bin/Release/net48/Example.exe
 
 start: build
 	./start.sh
