@@ -148,10 +148,10 @@ namespace ReplayClasses
         /// <param name="host">The host.</param>
         /// <param name="postPoint">The post point.</param>
         /// <param name="url">The URL.</param>
-        /// <returns>An integer representing the speed.</returns>
+        /// <returns>The id of the first chunk of the answer.</returns>
         public uint Request(out byte[] chunkData, string host, string postPoint, string url)
         {
-            uint speed = 0;
+            uint chunkId = 0;
 
             chunkData = new byte[0];
 
@@ -168,7 +168,7 @@ namespace ReplayClasses
                             "POST /" + postPoint + url + " HTTP/1.0",
                             "Host: " + hostPort,
                             "Connection: Keep-Alive",
-                            "User-Agent: " + userAgent.ToString(),
+                            "User-Agent: " + userAgent,
                             "Content-Type: application/x-ww-form-urlencoded",
                             "Content-Length: " + url.Length.ToString()
                         },
@@ -176,10 +176,10 @@ namespace ReplayClasses
                         true);
 
                     // Read a setting
-                    speed = ReadChunk(out chunkData);
+                    chunkId = ReadChunk(out chunkData);
                 }
             }
-            return speed;
+            return chunkId;
         }
 
         public bool Send(string host, string postPoint, string url)
@@ -197,7 +197,7 @@ namespace ReplayClasses
                             "POST /" + postPoint + url + " HTTP/1.0",
                             "Host: " + hostPort,
                             "Connection: Keep-Alive",
-                            "User-Agent: " + userAgent.ToString(),
+                            "User-Agent: " + userAgent,
                             "Content-Type: application/x-ww-form-urlencoded",
                             "Content-Length: " + url.Length.ToString()
                         },
@@ -217,67 +217,67 @@ namespace ReplayClasses
         /// </summary>
         /// <param name="chunkData">The chunk data.</param>
         /// <returns>
-        /// A unit which is the sync key
+        /// The chunk id
         /// </returns>
         public uint ReadChunk(out byte[] chunkData)
         {
-            uint replaySpeed = 0;
+            uint chunkId = 0;
 
             lock (requestLock)
             {
                 byte[] chunk = new byte[ChunkSize];
 
-                int sadCounter = 0;
+                int received = 0;
                 bool errorRead = false;
 
                 chunkData = null;
 
-                while (sadCounter < ChunkSize && !isClosing)
+                while (received < ChunkSize && !isClosing)
                 {
                     try
                     {
-                        int dataSize = stream.Read(chunk, sadCounter, ChunkSize - sadCounter);
+                        int dataSize = stream.Read(chunk, received, ChunkSize - received);
                         if (dataSize > 0)
-                            sadCounter += dataSize;
+                            received += dataSize;
                         else
                         {
-                            replaySpeed = 100;
+                            chunkId = 100;
                             Thread.Sleep(1);
                             break;
                         }
                     }
                     catch (Exception)
                     {
-                        replaySpeed = 0;
+                        chunkId = 0;
                         errorRead = true;
                         TidySocket();
                         break;
                     }
                 }
 
-                if (sadCounter == ChunkSize && !errorRead && !isClosing)
+                if (received == ChunkSize && !errorRead && !isClosing)
                 {
                     // Allocate a new data chunk
-                    replaySpeed = BitConverter.ToUInt32(chunk, 0);
+                    chunkId = BitConverter.ToUInt32(chunk, 0);
                     int chunkSize = BitConverter.ToInt32(chunk, 4);
 
-                    if (replaySpeed < 100 && chunkSize <= 0x8000)
+                    if (chunkId < 100 && chunkSize <= 0x8000)
                     {
-                        sadCounter = 0;
+                        received = 0;
 
                         chunkData = new byte[chunkSize];
 
-                        while (sadCounter < chunkSize && !isClosing)
+                        while (received < chunkSize && !isClosing)
                         {
                             try
                             {
-                                int bytesRead = stream.Read(chunkData, sadCounter, chunkSize - sadCounter);
+                                int bytesRead = stream.Read(chunkData, received, chunkSize - received);
                                 if (bytesRead > 0)
-                                    sadCounter += bytesRead;
+                                    received += bytesRead;
                                 else
                                 {
                                     chunkData = null;
-                                    replaySpeed = 0;
+                                    chunkId = 0;
                                     TidySocket();
                                     break;
                                 }
@@ -285,7 +285,7 @@ namespace ReplayClasses
                             }
                             catch (Exception)
                             {
-                                replaySpeed = 0;
+                                chunkId = 0;
                                 errorRead = true;
                                 TidySocket();
                                 break;
@@ -293,11 +293,11 @@ namespace ReplayClasses
                         }
                     }
                     else
-                        replaySpeed = 0;
+                        chunkId = 0;
                 }
             }
 
-            return replaySpeed;
+            return chunkId;
         }
 
         /// <summary>

@@ -78,7 +78,7 @@ namespace ReplayServer
         const int CHUNK_ID_DELETE_CALL              = 0x1b;
         const int CHUNK_ID_HIDDEN_DB_FIELD_IDS      = 0x20;
         const int CHUNK_ID_SRTP_ENCRYPTION_KEY      = 0x21;
-        const int CHUNK_ID_WTF		                = 0x64;
+        const int CHUNK_ID_UNDEFINED                = 0x64;
 
         // Replay mode
         public const int SINGLE_CALL_REPLAY = 0;
@@ -506,7 +506,7 @@ namespace ReplayServer
         public void ReloadScreenReplayDisabledSettings()
         {
             m_bSilentSuppression = System.Convert.ToBoolean(m_Registry.Read("SilentSuppression", false));
-            m_fReplaySpeed = System.Convert.ToInt32(m_Registry.Read("ReplaySpeed", CHUNK_ID_WTF));
+            m_fReplaySpeed = System.Convert.ToInt32(m_Registry.Read("ReplaySpeed", 100));
         }
 
 		public void Start(ref System.Resources.ResourceManager rmSampleResources, ref WaveOut.WaveFormat format, ref List<sCallInfo> lstCallInfo)
@@ -711,13 +711,13 @@ namespace ReplayServer
 			System.Console.WriteLine(strError);
 		}
 
-        private void SetLiveAcquireDisplayText(string strSomething)
+        private void SetLiveAcquireDisplayText(string strDisplayText)
         { }
 
-        private void SetLiveAcquireChannelName(string strSomething)
+        private void SetLiveAcquireChannelName(string strChannelName)
         { }
 
-        private void SetStatusText(string strSomething)
+        private void SetStatusText(string strStatusText)
         { }
 
 		private void GetRecorderCall()
@@ -939,7 +939,7 @@ namespace ReplayServer
                         }
 						break;
 					}
-					case CHUNK_ID_WTF:
+					case CHUNK_ID_UNDEFINED:
 					{
 						// This chunk ends the read loop and cancels any pending session retry.
 						bSessionOverride = false;
