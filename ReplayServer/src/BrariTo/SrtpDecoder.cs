@@ -46,7 +46,7 @@ namespace BrariTo
         private static class SRTPDLL
         {
             [DllImport("SRTPDLL.dll", EntryPoint = "CreateSRTPDecryptionContext", CallingConvention = CallingConvention.Cdecl)]
-            public static extern IntPtr CreateSRTPDecryptionContext([MarshalAs(UnmanagedType.LPStr)] string crtyptoSuite);
+            public static extern IntPtr CreateSRTPDecryptionContext([MarshalAs(UnmanagedType.LPStr)] string cryptoSuite);
 
             [DllImport("SRTPDLL.dll", EntryPoint = "DecryptSRTPPacket", CallingConvention = CallingConvention.Cdecl)]
             public static extern uint DecryptSRTPPacket(IntPtr context, [MarshalAs(UnmanagedType.LPArray)] byte[] data, uint dataLength);

@@ -836,9 +836,9 @@ namespace ReplayClasses
 			if(melpDuration.Success)
 			{
 				uint hours = UInt32.Parse(melpDuration.Groups[1].Value);
-				uint minuutes = UInt32.Parse(melpDuration.Groups[2].Value);
+				uint minutes = UInt32.Parse(melpDuration.Groups[2].Value);
 				uint seconds = UInt32.Parse(melpDuration.Groups[3].Value);
-				return (((hours * 60 * 60) + (minuutes * 60) + seconds) * 1000);
+				return (((hours * 60 * 60) + (minutes * 60) + seconds) * 1000);
 			}
 
 			return 0;
@@ -2223,15 +2223,15 @@ namespace ReplayClasses
             else if (/*	Messages are handled in a separate thread, don't check empty SMS data */
 				m_uiDataType != RB_PPDT_RTPPAYLOADMAP && m_uiDataType != RB_PPDT_CRYPTOSUITE)
 			{
-				short[] shakedown = new short[0];
+				short[] noAudio = new short[0];
 
                 if (m_uiReplayMode == LIVE_ACQUIRE_REPLAY)
                 {
-                    StoreLiveAcquireAudio(shakedown);
+                    StoreLiveAcquireAudio(noAudio);
                 }
                 else
 				{
-					StoreCallAudio(shakedown);
+					StoreCallAudio(noAudio);
 				}
 			}
 		}

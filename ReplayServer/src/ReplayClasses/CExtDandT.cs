@@ -118,7 +118,7 @@ namespace ReplayClasses
 		}
     
 		
-		public string Hundreths
+		public string Hundredths
 		{
 			get
 			{
@@ -405,7 +405,7 @@ namespace ReplayClasses
             Minutes = String.Format("{0:00}", dt.Minute);
             Seconds = String.Format("{0:00}", dt.Second);
             // Milliseconds are truncated to hundredths, so 999 ms is stored as 99.
-            Hundreths = String.Format("{0:00}", dt.Millisecond / 10);
+            Hundredths = String.Format("{0:00}", dt.Millisecond / 10);
         }
 
         /// <summary>
@@ -621,7 +621,7 @@ namespace ReplayClasses
             newCExtDandt.Minutes = Convert.ToString(dtDate.Minute).PadLeft(2, '0');
             newCExtDandt.Seconds = Convert.ToString(dtDate.Second).PadLeft(2, '0');
             // milliseconds needs to be rounded back to hundredths
-            newCExtDandt.Hundreths = Convert.ToString(dtDate.Millisecond / 10).PadLeft(2,'0');
+            newCExtDandt.Hundredths = Convert.ToString(dtDate.Millisecond / 10).PadLeft(2,'0');
 
             // The result is rebuilt from the raw string, so if any field had the wrong width, it
             // would carry the original date unchanged.
@@ -664,7 +664,7 @@ namespace ReplayClasses
             newCExtDandt.Minutes = Convert.ToString(dtDate.Minute).PadLeft(2, '0');
             newCExtDandt.Seconds = Convert.ToString(dtDate.Second).PadLeft(2, '0');
             // milliseconds needs to be rounded back to hundredths
-            newCExtDandt.Hundreths = Convert.ToString(dtDate.Millisecond / 10).PadLeft(2, '0');
+            newCExtDandt.Hundredths = Convert.ToString(dtDate.Millisecond / 10).PadLeft(2, '0');
 
             newCExtDandt.ReconstructRawString();
 

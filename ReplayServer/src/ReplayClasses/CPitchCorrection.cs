@@ -117,21 +117,21 @@ namespace ReplayClasses
 
         public UInt32 ProcessSamples(byte[] byInputData, long iInputOffset, long iInputLen, ref byte[] byOutputData, UInt32 uiSamplesProcessed)
         {
-            byte[] byInputData2 = new byte[iInputLen];
+            byte[] byInputSlice = new byte[iInputLen];
             // The slice is copied so the native call receives a buffer that starts at the offset.
             // This allocates iInputLen bytes on every call.
-            Array.Copy(byInputData, iInputOffset, byInputData2, 0, iInputLen);
+            Array.Copy(byInputData, iInputOffset, byInputSlice, 0, iInputLen);
 
             uint uiNumInputSamples = (uint)((iInputLen / 2) / 2); // 16-bits or 2-bytes per sample
             uint uiNumOutputSamples = (uint)((byOutputData.Length / 2) / 2 - uiSamplesProcessed); // 16-bits or 2-bytes per sample
 
             if (b_is64BitProcess)
             {
-                CPitchDLLx64_ProcessSamples(m_ipPitchDLL, byInputData2, uiNumInputSamples, byOutputData, uiSamplesProcessed, ref uiNumOutputSamples);
+                CPitchDLLx64_ProcessSamples(m_ipPitchDLL, byInputSlice, uiNumInputSamples, byOutputData, uiSamplesProcessed, ref uiNumOutputSamples);
             }
             else
             {
-                CPitchDLL_ProcessSamples(m_ipPitchDLL, byInputData2, uiNumInputSamples, byOutputData, uiSamplesProcessed, ref uiNumOutputSamples);
+                CPitchDLL_ProcessSamples(m_ipPitchDLL, byInputSlice, uiNumInputSamples, byOutputData, uiSamplesProcessed, ref uiNumOutputSamples);
             }
 
             return uiNumOutputSamples;

@@ -73,7 +73,7 @@ namespace ReplayServer
         const int CHUNK_ID_UNDEFINED = 100;
 
         private static Dictionary<string, Dictionary<string, string>> m_dictCertificates = new Dictionary<string, Dictionary<string, string>>();
-        private ResourceManager m_ResourceManger;
+        private ResourceManager m_ResourceManager;
 
         // Context of the creating thread, used to marshal live acquire notifications.
         private SynchronizationContext m_syncContext = null;
@@ -340,7 +340,7 @@ namespace ReplayServer
                 System.Threading.Thread.CurrentThread.CurrentUICulture = m_CultureInfo;
 
                 // Now, create the replay resource manager.
-                m_ResourceManger = new ResourceManager("ReplayServer.strings", System.Reflection.Assembly.GetExecutingAssembly());
+                m_ResourceManager = new ResourceManager("ReplayServer.strings", System.Reflection.Assembly.GetExecutingAssembly());
 
                 // Initialise Quantify Directories
                 if (m_strAddress != null)
@@ -351,7 +351,7 @@ namespace ReplayServer
 
                 m_CallManager = new CCallManager(m_strAddress, m_strRecorderID, m_strSessionID, m_strCurrentUserID,
                     m_strDatabaseID, m_strLangID, m_strReplayMode, m_uiReplayMode,
-                    m_strItemID, m_strWorkspace, m_strCallListID, m_CultureInfo, m_ResourceManger, m_Communications,
+                    m_strItemID, m_strWorkspace, m_strCallListID, m_CultureInfo, m_ResourceManager, m_Communications,
                     m_audioDurationModifierPercent);
 
                 if (m_uiReplayMode == (uint)LIVE_ACQUIRE_REPLAY)
@@ -493,22 +493,22 @@ namespace ReplayServer
             {
                 case "replay":
                     {
-                        Server reflector = new Server(arguments);
-                        if (reflector.m_strAddress != null)
+                        Server server = new Server(arguments);
+                        if (server.m_strAddress != null)
                         {
                             // start the call manager if an address has been entered
-                            reflector.Start();
-                            returnStream = reflector.GetAudio();
+                            server.Start();
+                            returnStream = server.GetAudio();
                         }
                         else
                         {
-                            reflector.SetError("Ignoring request");
+                            server.SetError("Ignoring request");
                         }
 
                         // display any errors retrieved
-                        if (reflector.HasErrors())
+                        if (server.HasErrors())
                         {
-                            returnStream = GetErrorResponse(reflector.m_aErrors);
+                            returnStream = GetErrorResponse(server.m_aErrors);
                         }
                     }
                     break;
