@@ -1959,7 +1959,7 @@ namespace ReplayClasses
 			return false;
 		}
 
-	    public static readonly byte[] STUN_MagicCookie = new byte[] {(byte)33, (byte)18, (byte)164, (byte)66};
+	    public static readonly byte[] STUN_MagicCookie = new byte[] {33, 18, 164, 66};
 
 		private static readonly AudioConverterFactory ConverterFactory = new AudioConverterFactory();
 

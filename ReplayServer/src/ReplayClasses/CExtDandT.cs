@@ -386,10 +386,8 @@ namespace ReplayClasses
 
             // The display, month included, is taken from the rounded time; this object keeps its
             // own time.
-            string _sTemp = String.Format(HIGHPRECISION_DT_FMT, dt1.Day, dt1.ToString("MMM", m_CultureInfo),
+            return String.Format(HIGHPRECISION_DT_FMT, dt1.Day, dt1.ToString("MMM", m_CultureInfo),
                 dt1.Year, dt1.Hour, dt1.Minute, dt1.Second, dt1.Millisecond / 100);
-
-            return _sTemp;
         }
 
 
@@ -481,9 +479,7 @@ namespace ReplayClasses
         /// </summary>
         public int GetHundredths()
         {
-            int iHundredths = Convert.ToInt32(this.m_sHundredths);
-
-            return iHundredths;
+            return Convert.ToInt32(this.m_sHundredths);
         }
 
 

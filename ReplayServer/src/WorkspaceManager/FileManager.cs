@@ -1126,8 +1126,7 @@ namespace WorkspaceManager
         public string EscapeString(string strUnescaped)
         {
             // We don't want certain chars in our strings, so they need to be replaced with escaped chars
-            string strEscaped = strUnescaped.Replace("&", "&#38").Replace(";", "&#59;").Replace("+", "&#43;").Replace("\\", "&#92;").Replace("'", "&#39").Replace("\"", "&#34;").Replace("|", "&#124;");
-            return strEscaped;
+            return strUnescaped.Replace("&", "&#38").Replace(";", "&#59;").Replace("+", "&#43;").Replace("\\", "&#92;").Replace("'", "&#39").Replace("\"", "&#34;").Replace("|", "&#124;");
         } // EscapeString
 
         // Callback for the progress of the files being copied
