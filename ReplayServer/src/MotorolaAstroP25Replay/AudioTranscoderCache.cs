@@ -86,18 +86,18 @@ namespace MotorolaAstroP25Replay
 
         private static int DetermineNumberOfBlocksFromEncodedData(byte[] encodedData)
         {
-            const int numberOfBlocksInTripledBuffered = 2;
+            const int numberOfBlocksInDoubleBuffered = 2;
             
             switch (encodedData.Length)
             {
                 case TripleBufferedFullRateAudioSize:
                 case TripleBufferedHalfRateAudioSize:
                     // For example, a 33-byte frame reads 3 × 320 = 960 bytes from the cache.
-                    return numberOfBlocksInTripledBuffered + 1;
+                    return numberOfBlocksInDoubleBuffered + 1;
                 case QuadBufferedAudioSize:
-                    return numberOfBlocksInTripledBuffered + 2;
+                    return numberOfBlocksInDoubleBuffered + 2;
                 default:
-                    return numberOfBlocksInTripledBuffered;
+                    return numberOfBlocksInDoubleBuffered;
             }
         }
 
